@@ -1,0 +1,14 @@
+namespace CORE.Library
+{
+    /// <summary>
+    /// Which elements an operation applies to.
+    /// </summary>
+    public enum ElementScope
+    {
+        None,
+        ActiveView,
+        All,
+        Selected,
+        DynamicSelect
+    }
+}

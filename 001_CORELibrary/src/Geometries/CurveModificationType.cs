@@ -1,0 +1,18 @@
+namespace CORE.Library.Geometries
+{
+    /// <summary>
+    /// Explicit values, kept parallel with the surface modification values.
+    /// </summary>
+    public enum CurveModificationType
+    {
+        None = 0,
+        Translation = 1,
+        Reflection = 2,
+        Replacement = 3,
+        Rotation = 4,
+        Dilation = 5,
+        Start = 6,
+        End = 7,
+        Inner = 8
+    }
+}
