@@ -1,6 +1,6 @@
 namespace CORE.Library.Properties {
     /// <summary>
-    ///   Klasa zasobu wymagająca określenia typu itp.
+    ///   A strongly-typed resource class, for looking up localized strings, etc.
     /// </summary>
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "17.0.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]

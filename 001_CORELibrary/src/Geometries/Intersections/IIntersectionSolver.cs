@@ -6,14 +6,23 @@ namespace CORE.Library.Geometries.Intersections
     /// </summary>
     public interface IIntersectionSolver
     {
+        /// <summary>
+        /// Used by overloads that take no explicit tolerance.
+        /// </summary>
         double AbsoluteTolerance { get; set; }
 
         bool LineLine(Line line0, Line line1, out double t0, out double t1);
 
         bool LineLine(Line line0, Line line1, out Vertex intersection);
 
+        /// <summary>
+        /// The Vertex result is the midpoint of the closest points, set even on a false return.
+        /// </summary>
         bool LineLine(Line line0, Line line1, out Vertex intersection, double tolerance, bool finiteSegments);
 
+        /// <summary>
+        /// t0 and t1 are clipped to each line's domain; false means near-parallel lines.
+        /// </summary>
         bool LineLine(Line line0, Line line1, out double t0, out double t1, double tolerance, bool finiteSegments);
 
         /// <summary>

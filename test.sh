@@ -1,0 +1,27 @@
+#!/usr/bin/env bash
+# Builds every project and runs the tests under Mono (Windows Forms under Xvfb).
+# Installs Mono and Xvfb from Debian's packages where they are missing.
+set -euo pipefail
+cd "$(dirname "$0")"
+
+need=()
+command -v mono >/dev/null || need+=(mono-complete)
+command -v xvfb-run >/dev/null || need+=(xvfb)
+if [ ${#need[@]} -gt 0 ]; then
+    apt-get update -qq
+    DEBIAN_FRONTEND=noninteractive apt-get install -y -qq "${need[@]}" libgdiplus >/dev/null
+fi
+
+dotnet build CORE.sln -nologo -v quiet
+
+export MONO_IOMAP=all
+packages=$(dotnet nuget locals global-packages --list | sed 's/^global-packages: //')
+set +e
+xvfb-run -a mono "$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
+    tests/bin/Debug/net48/CORE.Tests.dll -noshadow | tee /tmp/core-tests.log
+status=${PIPESTATUS[0]}
+set -e
+grep -E 'Total: [0-9]+' /tmp/core-tests.log | tail -n 1 | \
+    sed -E 's/.*Total: ([0-9]+), Errors: ([0-9]+), Failed: ([0-9]+), Skipped: ([0-9]+).*/\1 \2 \3 \4/' | \
+    { read -r total errors failed skipped; echo "$((total - errors - failed - skipped)) passed, $((failed + errors)) failed"; }
+exit "$status"
