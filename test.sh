@@ -15,13 +15,14 @@ fi
 dotnet build CORE.sln -nologo -v quiet
 
 export MONO_IOMAP=all
+log=$(mktemp)
 packages=$(dotnet nuget locals global-packages --list | sed 's/^global-packages: //')
 set +e
 xvfb-run -a mono "$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
-    tests/bin/Debug/net48/CORE.Tests.dll -noshadow | tee /tmp/core-tests.log
+    tests/bin/Debug/net48/CORE.Tests.dll -noshadow | tee "$log"
 status=${PIPESTATUS[0]}
 set -e
-grep -E 'Total: [0-9]+' /tmp/core-tests.log | tail -n 1 | \
+grep -E 'Total: [0-9]+' "$log" | tail -n 1 | \
     sed -E 's/.*Total: ([0-9]+), Errors: ([0-9]+), Failed: ([0-9]+), Skipped: ([0-9]+).*/\1 \2 \3 \4/' | \
     { read -r total errors failed skipped; echo "$((total - errors - failed - skipped)) passed, $((failed + errors)) failed"; }
 exit "$status"
