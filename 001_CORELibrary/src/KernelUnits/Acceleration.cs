@@ -21,7 +21,7 @@ namespace CORE.Library.KernelUnits
         /// <summary>
         /// Stores the value in the given unit and tags it as acceleration for conversion lookups.
         /// </summary>
-        public Acceleration(double value, AccelerationUnit unitType = AccelerationUnit.g0) : base(value, (int)unitType, (int)UnitType.Acceleration) { }
+        public Acceleration(double value, AccelerationUnit unitType = AccelerationUnit.g0) : base(value, (int)unitType, (int)DefaultUnit) { }
 
         #endregion CONSTRUCTORS
 

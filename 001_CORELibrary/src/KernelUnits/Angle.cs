@@ -22,7 +22,7 @@ namespace CORE.Library.KernelUnits
         /// <summary>
         /// Stores the value in the given unit and tags it as an angle.
         /// </summary>
-        public Angle(double value, AngularUnit unitType = AngularUnit.rad) : base(value, (int)unitType, (int)UnitType.Angle) { }
+        public Angle(double value, AngularUnit unitType = AngularUnit.rad) : base(value, (int)unitType, (int)DefaultUnit) { }
 
         #endregion CONSTRUCTORS
 

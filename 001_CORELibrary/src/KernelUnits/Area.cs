@@ -19,7 +19,7 @@ namespace CORE.Library.KernelUnits
 
         #region CONSTRUCTORS
 
-        public Area(double value, AreaUnit unitType = AreaUnit.in2) : base(value, (int)unitType, (int)UnitType.Area) { }
+        public Area(double value, AreaUnit unitType = AreaUnit.in2) : base(value, (int)unitType, (int)DefaultUnit) { }
 
         #endregion CONSTRUCTORS
 

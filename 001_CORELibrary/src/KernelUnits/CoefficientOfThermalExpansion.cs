@@ -21,7 +21,7 @@ namespace CORE.Library.KernelUnits
         /// <summary>
         /// Stores the value in the given unit and tags it as thermal expansion.
         /// </summary>
-        public CoefficientOfThermalExpansion(double value, CoefficientOfThermalExpansionUnit unitType = CoefficientOfThermalExpansionUnit.LengthPerLengthPerDegreeFahrenheit) : base(value, (int)unitType, (int)UnitType.CoefficientOfThermalExpansion) { }
+        public CoefficientOfThermalExpansion(double value, CoefficientOfThermalExpansionUnit unitType = CoefficientOfThermalExpansionUnit.LengthPerLengthPerDegreeFahrenheit) : base(value, (int)unitType, (int)DefaultUnit) { }
 
         #endregion CONSTRUCTORS
 

@@ -123,12 +123,16 @@ namespace CORE.Library.KernelUnits
             {
                 return value;
             }
+            if(Enum.IsDefined(typeof(Unit.TemperatureUnit), fromType))
+            {
+                return Temperature(value, (Unit.TemperatureUnit)fromType, (Unit.TemperatureUnit)toType);
+            }
 
             return InternalConverter(value, Unit.GetConversionFactor(fromType), Unit.GetConversionFactor(toType));
         }
 
         /// <summary>
-        /// Temperature needs offsets, not just factors, so it cannot go through Universal; any
+        /// Temperature needs offsets, not just factors, so Universal hands temperatures to this; any
         /// from-unit not F or C is treated as K.
         /// </summary>
         public static double Temperature(double value, Unit.TemperatureUnit fromType, Unit.TemperatureUnit toType)

@@ -22,7 +22,7 @@ namespace CORE.Library.KernelUnits
         /// <summary>
         /// Stores the amount in the given currency and tags it as currency.
         /// </summary>
-        public Currency(double value, CurrencyUnit unitType = CurrencyUnit.USDollars) : base(value, (int)unitType, (int)UnitType.Currency) { }
+        public Currency(double value, CurrencyUnit unitType = CurrencyUnit.USDollars) : base(value, (int)unitType, (int)DefaultUnit) { }
 
         #endregion CONSTRUCTORS
 

@@ -22,7 +22,7 @@ namespace CORE.Library.KernelUnits
         /// <summary>
         /// Stores the size in the given unit and tags it as data.
         /// </summary>
-        public Data(double value, DataUnit unitType = DataUnit.MB) : base(value, (int)unitType, (int)UnitType.Data) { }
+        public Data(double value, DataUnit unitType = DataUnit.MB) : base(value, (int)unitType, (int)DefaultUnit) { }
 
         #endregion CONSTRUCTORS
 

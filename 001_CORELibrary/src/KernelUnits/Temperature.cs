@@ -24,8 +24,8 @@ namespace CORE.Library.KernelUnits
         }
 
         /// <summary>
-        /// Scaling and summing go through Convert.Universal into F, so for temperatures an offset
-        /// scale is not a plain factor; results depend on how that conversion handles C and K.
+        /// Scaling and summing work in F: each operand is first converted to F, offset included,
+        /// by Convert.Temperature.
         /// </summary>
         public static Temperature operator *(Temperature T, double scalar) { return new Temperature(T.AsDefaultUnitType * scalar, Unit.TemperatureUnit.F); }
         public static Temperature operator *(double scalar, Temperature T) { return new Temperature(T.AsDefaultUnitType * scalar, Unit.TemperatureUnit.F); }

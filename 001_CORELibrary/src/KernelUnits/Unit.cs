@@ -375,8 +375,15 @@ namespace CORE.Library.KernelUnits
                 case (int)Unit.PressureUnit.psf: return GetSymbol((int)Unit.StressUnit.psf);
                 case (int)Unit.PressureUnit.ton_sf: return GetSymbol((int)Unit.StressUnit.ton_sf);
 
-                // TemperatureUnit ids (800-802) have no case here, so ToString on a Temperature
-                // reaches this throw; VelocityUnit ids do too.
+                // Temperature
+                case (int)Unit.TemperatureUnit.C: return "degC";
+                case (int)Unit.TemperatureUnit.F: return "degF";
+                case (int)Unit.TemperatureUnit.K: return "degK";
+
+                // Velocity
+                case (int)Unit.VelocityUnit.mph: return "mph";
+                case (int)Unit.VelocityUnit.mips: return "mips";
+
                 default:
                     throw new Exception("The enum value of this unit type is not supported.");
             }
