@@ -1,0 +1,49 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using CORE.Library.Serialization;
+using CORE.Library.Testing;
+using Xunit;
+
+namespace CORE.Tests.Library
+{
+    public class SerializationTests
+    {
+        [Fact]
+        public void ObjectsRoundTripThroughXml()
+        {
+            var method = new TestMethod { Name = "Linear", Result = "Passed", Expected = 6.0, Parameters = new List<TestParameter> { new TestParameter("x", TestOperator.LargerThan, "1") } };
+            string xml = XML.Serialize(method);
+            Assert.Contains("<Operator>LargerThan</Operator>", xml);
+
+            var back = (TestMethod)XML.Deserialize(xml, typeof(TestMethod));
+            Assert.Equal("Linear: Passed", back.ToString());
+            Assert.Equal(6.0, back.Expected);
+            Assert.Equal("x", back.Parameters[0].Name);
+            Assert.Equal(TestOperator.LargerThan, back.Parameters[0].Operator);
+        }
+
+        [Fact]
+        public void TestMethodsAreWrittenToAndReadFromAFile()
+        {
+            string path = Path.GetTempFileName();
+            try
+            {
+                var methods = new TestMethods { Methods = new List<TestMethod> { new TestMethod { Name = "A", Result = "Passed" }, new TestMethod { Name = "B", Result = "Failed" } } };
+                methods.ToFile(path);
+                Assert.Equal("A: Passed\nB: Failed", TestMethods.FromFile(path).ToString());
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        [Fact]
+        public void XmlOfAnotherTypeIsRefused()
+        {
+            string xml = XML.Serialize(new TestMethods());
+            Assert.ThrowsAny<System.Runtime.Serialization.SerializationException>(() => XML.Deserialize(xml, typeof(TestMethod)));
+        }
+    }
+}
