@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using CORE.Library.Octree.Geometry;
+using CORE.Library.Geometries;
 
 namespace CORE.Library.Octree
 {

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using CORE.Library.Octree.Geometry;
+using CORE.Library.Geometries;
 
 namespace CORE.Library.Octree
 {

@@ -49,7 +49,6 @@ namespace CORE.Library.IO.NamedPipes
             BitConverter.GetBytes(bytes.Length).CopyTo(message, 0);
             bytes.CopyTo(message, 4);
             await pipeStream.WriteAsync(message, 0, message.Length);
-            pipeStream.Flush();
         }
 
         /// <summary>

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using CORE.Library.Geometries;
 
 namespace CORE.Library.Octree.Geometry
 {

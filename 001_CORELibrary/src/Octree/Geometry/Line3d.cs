@@ -1,3 +1,5 @@
+using CORE.Library.Geometries;
+
 namespace CORE.Library.Octree.Geometry
 {
    public class Line3d

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using CORE.Library.Geometries;
 
 namespace CORE.Library.Octree.Geometry
 {

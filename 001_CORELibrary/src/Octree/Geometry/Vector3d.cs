@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using CORE.Library.Geometries;
 
 namespace CORE.Library.Octree.Geometry
 {
@@ -121,6 +122,10 @@ namespace CORE.Library.Octree.Geometry
       public static implicit operator Vector3d (Vertex v)
       {
          return new Vector3d(v.X, v.Y, v.Z);
+      }
+      public static explicit operator Vertex (Vector3d v)
+      {
+         return new Vertex(v.X, v.Y, v.Z);
       }
       public double getLength ()
       {
