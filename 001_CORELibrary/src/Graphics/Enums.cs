@@ -50,16 +50,16 @@ namespace CORE.Library.Graphics
         public enum Justifications
         {
             TopLeft,
-            TopCenter,
             TopRight,
+            TopCenter,
             TopJustify,
             MiddleLeft,
-            MiddleCenter,
             MiddleRight,
+            MiddleCenter,
             MiddleJustify,
             BottomLeft,
-            BottomCenter,
             BottomRight,
+            BottomCenter,
             BottomJustify
         }
 

@@ -13,6 +13,11 @@ namespace CORE.Library.UI {
         /// against it to tell placeholder from user input.
         /// </summary>
         private string defaultValue;
+        /// <summary>
+        /// Set by the text constructor. Visible cannot tell the mode: it reads false for both
+        /// controls while the form is hidden, e.g. once ShowDialog has returned.
+        /// </summary>
+        private bool isTextField;
 
         /// <summary>
         /// Creates a generic text input field with a user defined default value
@@ -23,6 +28,7 @@ namespace CORE.Library.UI {
             // Initialize with a textbox componenet
             textBox.Visible = true;
             comboBox.Visible = false;
+            isTextField = true;
 
             // The default value is shown as gray placeholder text, so GetValue returns it
             // unchanged until the user types something else.
@@ -109,7 +115,7 @@ namespace CORE.Library.UI {
         /// </summary>
         public T GetValue<T>() {
             // Whichever control the constructor made visible is the one read.
-            string text = textBox.Visible ? textBox.Text : comboBox.Text;
+            string text = isTextField ? textBox.Text : comboBox.Text;
             object value = null;
 
             // Unparsable text yields 0 for double and int, and the string itself for string; any

@@ -23,7 +23,7 @@ namespace CORE.Library.UI {
             }
 
             using (Bitmap bmp = new Bitmap(width, height)) {
-                using (Graphics g = Graphics.FromImage(bmp)) {
+                using (var g = System.Drawing.Graphics.FromImage(bmp)) {
                     int step = 0;
                     foreach (System.Windows.Forms.Screen screen in System.Windows.Forms.Screen.AllScreens) {
                         // Each monitor is drawn side by side at offset step, in AllScreens order,
