@@ -181,7 +181,7 @@ namespace CORE.CFD.RhinoUtil
 
             // The legend is drawn only in the active viewport and only in a perspective/world
             // view, so layout views and other panes get no legend.
-            if (this.showLegend && e.Viewport.Id == e.RhinoDoc.Views.ActiveView.ActiveViewportID && e.Viewport.ViewportType == ViewportType.World3dViewport)
+            if (this.showLegend && e.Viewport.Id == e.RhinoDoc.Views.ActiveView.ActiveViewportID && e.Viewport.ViewportType == ViewportType.StandardModelingViewport)
             {
                 if (Variable != null && Variable.Contains("Lawson_LDDC_Distress"))
                 {

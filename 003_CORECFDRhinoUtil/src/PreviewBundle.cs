@@ -39,9 +39,9 @@ namespace CORE.CFD.RhinoUtil
             m_material = new DisplayMaterial();
             m_material.Diffuse = m_color; 
 
-            // The default BoundingBox is invalid; Union with an invalid box gives the other box,
+            // The empty BoundingBox is invalid; Union with an invalid box gives the other box,
             // so the first item sets the extents.
-            this.BoundingBox = new BoundingBox();
+            this.BoundingBox = BoundingBox.Empty;
 
             this.e_color = Color.DarkGray;
             this.e_thickness = 2;
@@ -112,7 +112,7 @@ namespace CORE.CFD.RhinoUtil
             BaseObjects.Clear();
             TextObjects.Clear();
             TextColours.Clear();
-            this.BoundingBox = new BoundingBox();
+            this.BoundingBox = BoundingBox.Empty;
         }
         #endregion
 
@@ -129,7 +129,7 @@ namespace CORE.CFD.RhinoUtil
 
                         Mesh dispMesh = (Mesh)pair.Value;
 
-                        Rhino.Display.DisplayMode displayMode = e.Display.Viewport.DisplayMode;
+                        Rhino.Display.DisplayModeDescription displayMode = e.Display.Viewport.DisplayMode;
 
                         // In wireframe only the mesh edges are drawn, in white. Otherwise vertex
                         // colours, when present, take priority over the plain white material.
