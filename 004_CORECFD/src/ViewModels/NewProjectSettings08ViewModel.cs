@@ -1,0 +1,11 @@
+using CORE.MVVM.Template.ViewModels;
+
+namespace CORE.CFD.ViewModels
+{
+    /// <summary>
+    /// View model of step 8 of the new project settings.
+    /// </summary>
+    public class NewProjectSettings08ViewModel : BaseViewModel
+    {
+    }
+}
