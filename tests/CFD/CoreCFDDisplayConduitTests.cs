@@ -114,6 +114,13 @@ namespace CORE.Tests.CFD
         [InlineData("Lawson_LDDC_Distress_U_gem", 2, "Lawson LDDC Distress and Safety Criteria GEM Velocity", "C -   >20m/s - Unsafe for All", "#00FF00")]
         [InlineData("NEN8100_COMFORT_criterion_U_max", 4, "NEN 8100 Comfort Criteria Max Velocity", "E - 5m/s >=20%  - Uncomfortable", "#0000FF")]
         [InlineData("London_LDDC", 5, "London LDDC Comfort Criteria", "S -  15m/s >0.022% - Unsafe", "#0000FF")]
+        [InlineData("LAWSON_LDDC_criterion", 5, "London LDDC Comfort Criteria", "S -  15m/s >0.022% - Unsafe", "#0000FF")]
+        [InlineData("LAWSON_LDDC_comfort_U_gem", 5, "Lawson LDDC Comfort Criteria GEM Velocity", "U - 10m/s >5% - Uncomfortable", "#0000FF")]
+        [InlineData("LAWSON_2001_criterion", 6, "Lawson 2001 Comfort Criteria", "S - 20m/s >0.023% - Unsafe All", "#0000FF")]
+        [InlineData("Lawson_criterion", 4, "Lawson Comfort Criteria", "E - 7.6m/s >=2% - Uncomfortable", "#0000FF")]
+        [InlineData("Davenport_criterion", 5, "Davenport Comfort Criteria", "S - 15.1m/s >0.022% - Dangerous", "#0000FF")]
+        [InlineData("NEN8100_DANGER_criterion", 2, "NEN 8100 Danger Criteria", "C - 15m/s >=0.30% - Dangerous", "#0000FF")]
+        [InlineData("Davenport", 5, "Davenport", "U - 10m/s >5% - Uncomfortable", "#0000FF")]
         public void ComfortLegendShowsTheCriterionCategories(string variable, int max, string title, string lastLabel, string top)
         {
             ShowResult(variable, max);
