@@ -1,4 +1,5 @@
 using System;
+using Curves = CORE.Library.Geometries.Loop;
 using CORE.Library.Units;
 using System.Collections.Generic;
 

@@ -35,7 +35,11 @@ namespace CORE.Library.Geometries
             this.IsInterior = isInterior;
         }
 
-        public Loop(ACurve[] crvs) : this(crvs.ToList())
+        public Loop(ACurve crv, bool isInterior) : this(new List<ACurve> { crv }, isInterior)
+        {
+        }
+
+        public Loop(params ACurve[] crvs) : this(crvs.ToList())
         {
         }
         #endregion
@@ -84,9 +88,9 @@ namespace CORE.Library.Geometries
                 {
                     lp.Add(item as Line);
                 }
-                else if (crv is BezierSpline)
+                else if (crv is CubicBezierSpline)
                 {
-                    lp.Add(item as BezierSpline);
+                    lp.Add(item as CubicBezierSpline);
                 }
                 else if (crv is NurbsSpline)
                 {

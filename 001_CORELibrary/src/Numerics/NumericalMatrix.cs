@@ -37,7 +37,7 @@ namespace CORE.Library.Numerics
         /// <param name="rowCount">Number of rows according to index</param>
         /// <param name="colCount">Number of columns according to index</param>
         /// <param name="data">System of Equations items in a flattened, single dimensional array.</param>
-        public NumericalMatrix(int rowCount, int colCount, double[] data) : base(rowCount, colCount, data) { }
+        public NumericalMatrix(int rowCount, int colCount, params double[] data) : base(rowCount, colCount, data) { }
 
         /// <summary>
         /// A General Matrix that is comprised of numerical row and column values.

@@ -62,8 +62,8 @@ namespace CORE.Library.Geometries.Intersections
             Vertex lvertex1;
             
             // Parameters are already clipped to each domain, so both points lie on the segments.
-            lLine0.PointAtDomainOffset(a1, out lvertex0);
-            lLine1.PointAtDomainOffset(b1, out lvertex1);
+            lvertex0 = lLine0.Evaluate(a1, true);
+            lvertex1 = lLine1.Evaluate(b1, true);
 
             // Midpoint of the two closest points, returned even when the result is false.
             oCentralVertex = (lvertex0 + lvertex1) / 2;
@@ -77,20 +77,18 @@ namespace CORE.Library.Geometries.Intersections
         /// </summary>
         public bool ClosestPointToLine(Line lLine, Vertex vTestVertex, out Vertex oClosestVertex, double dMaximumDistance)
         {
-            double t;
-            if (!lLine.ClosestPointTo(vTestVertex, out t))
+            double t = lLine.ClosestPoint(vTestVertex).Parameter;
+            if (double.IsNaN(t))
             {
-                // No closest parameter found, so the output is null and the result false.
+                // No closest parameter found (a zero length line), so the output is null and the
+                // result false.
                 oClosestVertex = null;
                 return false;
             }
 
-            oClosestVertex = null;
-            // t comes from ClosestPointTo and is read as an absolute offset, unlike the domain
-            // offsets in LineLine.
-            lLine.PointAtAbsoluteOffset(t, out oClosestVertex);
+            oClosestVertex = lLine.Evaluate(t, true);
 
-            var distanceSquared = vTestVertex.DistanceSquared(oClosestVertex);
+            var distanceSquared = Math.Pow(vTestVertex.DistanceTo(oClosestVertex), 2);
             var maximumDistanceSquared = dMaximumDistance * dMaximumDistance;
 
             return distanceSquared < maximumDistanceSquared;
@@ -103,29 +101,29 @@ namespace CORE.Library.Geometries.Intersections
         public bool LineLine(Line lLine0, Line lLine1, out double a0, out double a1, double dTolerance, bool bFiniteSegmentsOnly)
         {
             // Check if the lines are in the same plane: http://www.realtimerendering.com/intersections.html
-            var lvector0 = lLine0.ToVector;
+            var lvector0 = lLine0.ToVector();
             // Direction vectors; their cross product is near zero when the lines are parallel.
-            var lvector1 = lLine1.ToVector;
+            var lvector1 = lLine1.ToVector();
 
-            var lvectorCross10 = lvector1.Cross(lvector0);
-            var dCross01SqLength = lvectorCross10.SquaredLength;
+            var lvectorCross10 = lvector1.CrossProduct(lvector0);
+            var dCross01SqLength = Math.Pow(lvectorCross10.Magnitude, 2);
             bool hasIntersection = false;
 
             // Non-parallel branch: squared cross length compared against squared tolerance, and
             // NaN falls through to the parallel branch.
             if (!double.IsNaN(dCross01SqLength) && dCross01SqLength >= (dTolerance * dTolerance))
             {
-                var lvector20 = lLine0.FromVertex - lLine1.FromVertex;
-                var lvectorCross2B = lvector1.Cross(lvector20);
+                var lvector20 = lLine0.Start - lLine1.Start;
+                var lvectorCross2B = lvector1.CrossProduct(lvector20);
 
                 // Standard skew-line parameter: det(w x v, v x u) divided by |v x u| squared gives
                 // the closest-point parameter on line 0.
-                a0 = MathHelpers.Determinant(lvectorCross2B, lvectorCross10, 3) / dCross01SqLength;
+                a0 = lvectorCross2B.DotProduct(lvectorCross10) / dCross01SqLength;
 
-                var lvectorCross2A = lvector0.Cross(lvector20);
+                var lvectorCross2A = lvector0.CrossProduct(lvector20);
 
 
-                a1 = MathHelpers.Determinant(lvectorCross2A, lvectorCross10, 3) / dCross01SqLength;
+                a1 = lvectorCross2A.DotProduct(lvectorCross10) / dCross01SqLength;
 
                 // Only this branch reports an intersection; near-parallel lines always return
                 // false.
@@ -135,15 +133,15 @@ namespace CORE.Library.Geometries.Intersections
             {
                 // if they are in the same plane: test for the shortest connecting section between lines: 
                 //http://stackoverflow.com/questions/2824478/shortest-distance-between-two-line-segments
-                var lvector20 = lLine0.FromVertex - lLine1.FromVertex;
+                Vector lvector20 = lLine0.Start - lLine1.Start;
 
                 // Closest-segment terms: a=u.u, b=u.v, c=v.v, d=w.v, e=w.u with w=P0-Q0.
-                var dUuDot = lvector0.SquaredLength;
-                var dUvDot = lvector0.Dot(lvector1);
-                var dVvDot = lvector1.SquaredLength;
+                var dUuDot = Math.Pow(lvector0.Magnitude, 2);
+                var dUvDot = lvector0.DotProduct(lvector1);
+                var dVvDot = Math.Pow(lvector1.Magnitude, 2);
 
-                var dDot_U1v = lvector20.Dot(lvector1);
-                var dDot_U1u = lvector20.Dot(lvector0);
+                var dDot_U1v = lvector20.DotProduct(lvector1);
+                var dDot_U1u = lvector20.DotProduct(lvector0);
 
                 // ac-b^2 is zero for parallel lines, e.g. u=(1,0,0), v=(2,0,0) gives 1*4-2*2=0.
                 double dDot_Det = dUuDot * dVvDot - dUvDot * dUvDot;
@@ -187,22 +185,22 @@ namespace CORE.Library.Geometries.Intersections
             if (extended0 && !extended1)
             {
                 // deal with case where one of lines is infinite, and one finite.
-                a0 = lLine0.DomainStart; 
-                a1 = MathHelpers.Clip(a1, lLine1.DomainStart, lLine1.DomainEnd);
+                a0 = 0.0; 
+                a1 = MathHelpers.Clip(a1, 0.0, 1.0);
                 
             }
             else if (!extended0 && extended1)
             {
                 // deal with case where one of lines is infinite, and one finite.
 
-                a0 = MathHelpers.Clip(a0, lLine0.DomainStart, lLine0.DomainEnd);
-                a1 = lLine1.DomainStart;
+                a0 = MathHelpers.Clip(a0, 0.0, 1.0);
+                a1 = 0.0;
             }
             else
             {
                 // Both finite, or both infinite, are clipped to their own domains.
-                a0 = MathHelpers.Clip(a0, lLine0.DomainStart, lLine0.DomainEnd);
-                a1 = MathHelpers.Clip(a1, lLine1.DomainStart, lLine1.DomainEnd);
+                a0 = MathHelpers.Clip(a0, 0.0, 1.0);
+                a1 = MathHelpers.Clip(a1, 0.0, 1.0);
 
             }
 

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using GeometricPrimative = CORE.Library.Geometries.AGeometry;
 
 namespace CORE.Library.Geometries.Solids
 {

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using GeometricPrimative = CORE.Library.Geometries.AGeometry;
 
 namespace CORE.Library.Geometries.Solids
 {
