@@ -13,6 +13,7 @@ namespace CORE.Tests.Graphics
             Assert.Equal(SD.Color.FromArgb(128, 10, 20, 30), color.ToDrawingColor());
             Assert.Equal(color.ToArgbIntArray(), SD.Color.FromArgb(128, 10, 20, 30).ToCoreColor().ToArgbIntArray());
             Assert.Equal(SD.Color.FromArgb(128, 10, 20, 30), ((SD.SolidBrush)color.ToDrawingBrush()).Color);
+            Assert.Equal(SD.Color.FromArgb(128, 10, 20, 30), ((SD.SolidBrush)new FillGradient(new GradientLinear()) { Background = color }.ToDrawingBrush()).Color);
 
             using (var font = new Font("Arial", 14, color, Enums.Justifications.MiddleRight, true, false, true).ToDrawingFont())
             {

@@ -1,5 +1,7 @@
 using System.Collections.Generic;
+using UV = CORE.Library.Geometries.UV;
 using CORE.Library.Graphics;
+using CORE.Library.Graphics.Types.Hatches;
 using Xunit;
 
 namespace CORE.Tests.Graphics
@@ -50,6 +52,27 @@ namespace CORE.Tests.Graphics
 
             Assert.Equal(new[] { 0.75, 0.5, 0.25, 0 }, copy.ParameterSet);
             Assert.Equal(255, copy.ColorCollection[0].R);
+        }
+
+        [Fact]
+        public void GradientsAndPatternsKeepTheirKindCentresAndSettingsThroughCopies()
+        {
+            var linear = new GradientLinear(new List<Color> { ColorSet.White, ColorSet.Black }, 45);
+            var radial = new GradientRadial(new List<Color> { ColorSet.White, ColorSet.Black }, new UV(0.2, 0.3), new UV(0.4, 0.5), 2);
+            var centred = new GradientRadial();
+            var pattern = new Pattern { Scale = 2, Rotation = 30, Location = new UV(1, 1) };
+
+            Assert.Equal(Enums.GradientTypes.Linear, new GradientLinear(linear).GradientType);
+            Assert.Equal(45, new GradientLinear(linear).Angle);
+            Assert.Equal(new[] { 0.5, 0.5, 0.5, 0.5 }, new[] { centred.Location.U, centred.Location.V, centred.Focus.U, centred.Focus.V });
+            var clone = (GradientRadial)Graphic.Clone(new FillGradient(radial)).Gradient;
+            Assert.Equal(new[] { 0.4, 2, 2 }, new[] { clone.Focus.U, clone.RadiusX, clone.RadiusY });
+            Assert.Equal(Enums.GradientTypes.Radial, clone.GradientType);
+
+            var copy = new Pattern(pattern);
+            Assert.Equal(new[] { 2d, 30d }, new[] { copy.Scale, copy.Rotation });
+            Assert.Same(pattern.Location, copy.Location);
+            Assert.Equal(new[] { 0, 0, 0 }, copy.Color.ToRgbIntArray());
         }
 
         [Fact]
