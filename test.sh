@@ -15,6 +15,9 @@ fi
 dotnet build CORE.sln -nologo -v quiet
 
 export MONO_IOMAP=all
+# The Windows domain that CORE.Library.User reads: a local stand-in directory, started when missing.
+stubs/AccountManagement/directory.sh
+export CORE_DOMAIN=${CORE_DOMAIN:-LDAP://127.0.0.1:3389/dc=core,dc=test}
 log=$(mktemp)
 packages=$(dotnet nuget locals global-packages --list | sed 's/^global-packages: //')
 set +e
