@@ -372,9 +372,9 @@ namespace CORE.Library.Geometries
             Vector sidev2 = new Vector(L1.End.X - L2.Start.X, L1.End.Y - L2.Start.Y, L1.End.Z - L2.Start.Z);
             double magnitude4 = sidev2.Magnitude;
 
-            // Sharing a line (angle 0) and the two distances adding up to L1's length means
-            // L2.Start lies on L1.
-            if (angle2 == 0)
+            // The vector back to L1.Start running against L1 (angle 180) and the two distances
+            // adding up to L1's length means L2.Start lies on L1.
+            if (angle2 == 180)
             {
                 //compare the lengths of all three vectors we have calculated
                 if (magnitude1 == (magnitude3 + magnitude4))
@@ -392,7 +392,7 @@ namespace CORE.Library.Geometries
             Vector sidev4 = new Vector(L1.End.X - L2.End.X, L1.End.Y - L2.End.Y, L1.End.Z - L2.End.Z);
             double magnitude6 = sidev4.Magnitude;
 
-            if (angle3 == 0)
+            if (angle3 == 180)
             {
                 //compare the lengths of all three vectors we have calculated
                 if (magnitude1 == (magnitude5 + magnitude6))

@@ -39,9 +39,9 @@ namespace CORE.Library.Geometries
                 k = i * 2;
                 topology.Add(new QuadraticBezierTopology(k, k + 1, k + 2));
             }
-            // k still holds the previous span's base here, so the last triple repeats indices from
-            // that span rather than moving on to 2*(Count-1).
-            if (spans[0].Start == spans[spans.Count - 1].End)
+            // The last span starts at index 2*(Count-1).
+            k = (spans.Count - 1) * 2;
+            if (spans[0].Start.Equals(spans[spans.Count - 1].End))
             {
                 topology.Add(new QuadraticBezierTopology(k, k + 1, 0));
             }
@@ -81,19 +81,15 @@ namespace CORE.Library.Geometries
         private static List<Vertex> BuildSpline(List<QuadraticBezierSpan> spans)
         {
             List<Vertex> vs = new List<Vertex>();
-            // A single span makes endOffset 0, so its control point is added a second time after
-            // the first three vertices.
             int endOffset = spans.Count - 1;
             vs.Add(spans[0].Start);
-            vs.Add(spans[0].ControlPoint);
-            vs.Add(spans[0].End);
-            for (int i = 1; i < spans.Count - 1; i++)
+            for (int i = 0; i < spans.Count - 1; i++)
             {
                 vs.Add(spans[i].ControlPoint);
                 vs.Add(spans[i].End);
             }
             vs.Add(spans[endOffset].ControlPoint);
-            if (spans[0].Start != spans[endOffset].End)
+            if (!spans[0].Start.Equals(spans[endOffset].End))
             {
                 vs.Add(spans[endOffset].End);  
             }            
