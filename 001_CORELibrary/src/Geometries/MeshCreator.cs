@@ -80,8 +80,9 @@ namespace CORE.Library.Geometries
 					int c = n2 + n3a;
 					int d = n2 + n3b;
 
-					MeshFace f1 = new MeshFace(a, b, d);
-					MeshFace f2 = new MeshFace(d, c, a);
+					// Wound as the caps below, so every face faces outward.
+					MeshFace f1 = new MeshFace(a, d, b);
+					MeshFace f2 = new MeshFace(a, c, d);
 
 					sphere.AddFace(f1);
 					sphere.AddFace(f2);

@@ -335,8 +335,8 @@ namespace CORE.Library.Templates.Sections
 
 		public void BuildProfile()
 		{
-			Circle C1 = new Circle(new Vertex(0, -this.OverallRadius, 0) as Vertex, new Vertex(0, this.OverallRadius, 0) as Vertex, new Vertex(0, -this.OverallRadius, 0) as Vertex);
-			Circle C2 = new Circle(new Vertex(0, -(this.OverallRadius - this.WallThickness), 0) as Vertex, new Vertex(0, (this.OverallRadius - this.WallThickness), 0) as Vertex, new Vertex(0, -(this.OverallRadius - this.WallThickness), 0) as Vertex);
+			Circle C1 = new Circle(new Vertex(0, -this.OverallRadius, 0) as Vertex, new Vertex(0, this.OverallRadius, 0) as Vertex, new Vertex(this.OverallRadius, 0, 0) as Vertex);
+			Circle C2 = new Circle(new Vertex(0, -(this.OverallRadius - this.WallThickness), 0) as Vertex, new Vertex(0, (this.OverallRadius - this.WallThickness), 0) as Vertex, new Vertex((this.OverallRadius - this.WallThickness), 0, 0) as Vertex);
 
 			List<ACurve> curve1 = new List<ACurve>();
 			curve1.Add(C1 as ACurve);
