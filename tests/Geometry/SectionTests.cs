@@ -25,6 +25,8 @@ namespace CORE.Tests.Geometry
             int[] profiles = { 1, 1, 2, 2, 1, 1, 1, 1, 1, 1 };
             int[] points = { 7, 9, 7, 9, 13, 5, 9, 5, 13, 13 };
             double[] areas = { 2.375, 12, 4.5, 10800, 16, 40, 10.5, 72, 12, 5.25 };
+            // GetBounds measures the first profile only: one of the two angles or channels.
+            double[] widths = { 3, 4, 2.75, 90, 6, 4, 6, 20, 4, 4 };
             for (int i = 0; i < sections.Length; i++)
             {
                 Assert.Equal(profiles[i], sections[i].SectionProfiles.Count);
@@ -33,7 +35,7 @@ namespace CORE.Tests.Geometry
                 Assert.True(outline.IsClosed);
                 Assert.Equal(areas[i], Area(sections[i]), 9);
                 sections[i].GetBounds();
-                Assert.Equal(i == 2 || i == 3 ? sections[i].OverallWidth : new[] { 3.0, 4, 6, 200, 6, 4, 6, 20, 4, 4 }[i], sections[i].OverallWidth, 9);
+                Assert.Equal(widths[i], sections[i].OverallWidth, 9);
             }
 
             var circle = (Circle)new SectionCircle(4).SectionProfiles[0][0][0];
