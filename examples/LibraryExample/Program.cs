@@ -1,7 +1,12 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using CORE.Library;
+using CORE.Library.Geometries;
 using CORE.Library.KernelUnits;
 using CORE.Library.Numerics;
+using CORE.Library.Octree;
+using CORE.Library.Octree.Geometry;
 using CORE.Library.Units;
 using KernelUnit = CORE.Library.KernelUnits.Unit;
 
@@ -26,6 +31,14 @@ namespace CORE.Examples
             GaussianElimination.Solve(system);
             Console.WriteLine("x, y = {0}", string.Join(", ", system.GetColumn(2)));
             Console.WriteLine("Interpolated at 6: {0}", Interpolation.Linear(6, 5, 7, 4, 3));
+
+            var points = new List<Vertex> { new Vertex(0, 0, 0), new Vertex(1, 1, 1), new Vertex(9, 9, 9), new Vertex(2, 8, 1) };
+            var tree = new Octree(new BoundingBoxAxisAligned(points), 2);
+            for (int i = 0; i < points.Count; i++)
+                tree.insert(new OctreeNode(i, points[i]));
+            var found = new List<OctreeNode>();
+            tree.getPointsInsideBox(new Vertex(-1, -1, -1), new Vertex(2, 2, 2), ref found);
+            Console.WriteLine("Points near the origin: {0}", string.Join("; ", found.Select(n => points[n.ID])));
         }
     }
 }

@@ -1,14 +1,45 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using CORE.Library.Geometries;
 using CORE.Library.Serialization;
 using CORE.Library.Testing;
+using CORE.Library.Units;
 using Xunit;
 
 namespace CORE.Tests.Library
 {
     public class SerializationTests
     {
+        [Fact]
+        public void ObjectsRoundTripThroughBinaryFilesWithAndWithoutTheBinder()
+        {
+            string path = Path.GetTempFileName();
+            try
+            {
+                Binary.Serialize(new Vertex(1, 2, 3), path);
+                Assert.Equal("1,2,3", Binary.DeserializeBinary<Vertex>(path).ToString());
+
+                var binder = new DefaultSerializationBinder();
+                Binary.Serialize(new List<LinearUnit> { LinearUnits.Feet }, path, binder);
+                Assert.Equal(3.2808399, Binary.DeserializeBinary<List<LinearUnit>>(path, binder)[0].Value);
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        [Fact]
+        public void TheBinderFindsTypesOfALoadedAssemblyWhateverItsVersion()
+        {
+            var binder = new DefaultSerializationBinder();
+            Type type = typeof(SerializationTests);
+            Assert.Equal(type, binder.BindToType(type.Assembly.FullName, type.FullName));
+            Assert.Equal(type, binder.BindToType("CORE.Tests, Version=9.9.9.9, Culture=neutral, PublicKeyToken=null", type.FullName));
+            Assert.Null(binder.BindToType("Missing, Version=1.0.0.0", "Missing.Type"));
+        }
+
         [Fact]
         public void ObjectsRoundTripThroughXml()
         {

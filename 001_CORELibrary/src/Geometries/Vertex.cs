@@ -42,6 +42,12 @@ namespace CORE.Library.Geometries
 		/// <summary>
 		/// Initializes a new instance of the <see cref="CORE.Library.Geometries.Vertex"/> class.
 		/// </summary>
+		/// <param name="v">The vertex whose coordinates are copied.</param>
+		public Vertex(Vertex v) : this(v.X, v.Y, v.Z) { }
+
+		/// <summary>
+		/// Initializes a new instance of the <see cref="CORE.Library.Geometries.Vertex"/> class.
+		/// </summary>
 		/// <param name="data">The data string of the form: <c>x,y,z</c>.</param>
 		public Vertex(string data)
 		{
