@@ -25,12 +25,12 @@ namespace CORE.Tests.Library
         }
 
         [Fact]
-        public void CsvRowsAreWrittenWithCommasAndReadBackSplitOnSemicolons()
+        public void CsvRowsReadBackAsWrittenAndEmptyFieldsAreDropped()
         {
             string path = Path.Combine(dir, "rows.csv");
-            CsvReader.WriteCSVFile(new List<string[]> { new[] { "a", "b" }, new[] { "c;;d" } }, path);
+            CsvReader.WriteCSVFile(new List<string[]> { new[] { "a", "b" }, new[] { "c", "", "d" } }, path);
             List<string[]> rows = CsvReader.ReadCSVFile(path);
-            Assert.Equal(new[] { "a,b" }, rows[0]);
+            Assert.Equal(new[] { "a", "b" }, rows[0]);
             Assert.Equal(new[] { "c", "d" }, rows[1]);
         }
 

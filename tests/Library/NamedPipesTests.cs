@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Concurrent;
-using System.IO.Pipes;
-using System.Threading.Tasks;
+using System.Threading;
 using CORE.Library.IO.NamedPipes;
 using Xunit;
 
@@ -9,23 +8,6 @@ namespace CORE.Tests.Library
 {
     public class NamedPipesTests
     {
-        /// <summary>
-        /// ServerPipe opens its stream in message mode, which Mono does not support on Unix
-        /// (PlatformNotSupportedException); this server end is the same pipe in byte mode, with the
-        /// library's own reader and writer.
-        /// </summary>
-        private class ByteModeServer : ABasicPipe
-        {
-            private readonly NamedPipeServerStream server;
-
-            public ByteModeServer(string name)
-            {
-                pipeStream = server = new NamedPipeServerStream(name, PipeDirection.InOut, 1, PipeTransmissionMode.Byte, PipeOptions.Asynchronous);
-            }
-
-            public Task Accept() => Task.Run(() => { server.WaitForConnection(); StartStringReaderAsync(); });
-        }
-
         private static string Next(BlockingCollection<string> received)
         {
             Assert.True(received.TryTake(out string message, 10000));
@@ -37,15 +19,16 @@ namespace CORE.Tests.Library
         {
             string name = "core-test-" + Guid.NewGuid().ToString("N");
             var received = new BlockingCollection<string>();
-            var server = new ByteModeServer(name);
+            var server = new ServerPipe(name);
+            var connected = new ManualResetEventSlim();
+            server.Connected += (s, e) => connected.Set();
             server.DataReceived += (s, m) => received.Add("server got " + m);
             server.PipeClosed += (s, e) => received.Add("server closed");
-            Task accepted = server.Accept();
 
             var client = new ClientPipe(name);
             client.DataReceived += (s, m) => received.Add("client got " + m.Length);
             client.Connect();
-            Assert.True(accepted.Wait(10000));
+            Assert.True(connected.Wait(10000));
 
             client.WriteString("wind ü 12 m/s").Wait();
             Assert.Equal("server got wind ü 12 m/s", Next(received));

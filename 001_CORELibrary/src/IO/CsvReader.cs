@@ -14,13 +14,13 @@ namespace CORE.Library.IO
             // Open the file for reading
             using (var reader = new StreamReader(path))
             {
-                // Read lines, splitting each by use of a semicolon and store it in the row variable
+                // Read lines, splitting each by use of a comma and store it in the row variable
                 string line;
                 while ((line = reader.ReadLine()) != null)
                 {
                     // Empty fields are dropped, so the values after an empty field shift left, and
                     // a blank line gives an empty array.
-                    var row = line.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
+                    var row = line.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
 
                     returnList.Add(row);
                 }

@@ -32,9 +32,9 @@ namespace CORE.Library.IO.NamedPipes
         {
             this.asyncReaderStart = asyncReaderStart;
             this.pipeName = pipeName;
-            // A value of -1 allows as many server instances as the system permits. Message mode
-            // delivers each write as one whole message.
-            serverPipeStream = new NamedPipeServerStream(pipeName, PipeDirection.InOut, -1, PipeTransmissionMode.Message, PipeOptions.Asynchronous);
+            // A value of -1 allows as many server instances as the system permits. Byte mode, as the
+            // client's: the base class frames each message itself.
+            serverPipeStream = new NamedPipeServerStream(pipeName, PipeDirection.InOut, -1, PipeTransmissionMode.Byte, PipeOptions.Asynchronous);
             pipeStream = serverPipeStream;
             // The server starts waiting for a client as soon as it is constructed; there is no
             // separate start call.
