@@ -375,8 +375,15 @@ namespace CORE.Library.KernelUnits
                 case (int)Unit.PressureUnit.psf: return GetSymbol((int)Unit.StressUnit.psf);
                 case (int)Unit.PressureUnit.ton_sf: return GetSymbol((int)Unit.StressUnit.ton_sf);
 
-                // TemperatureUnit ids (800-802) have no case here, so ToString on a Temperature
-                // reaches this throw; VelocityUnit ids do too.
+                // Temperature
+                case (int)Unit.TemperatureUnit.C: return "degC";
+                case (int)Unit.TemperatureUnit.F: return "degF";
+                case (int)Unit.TemperatureUnit.K: return "degK";
+
+                // Velocity
+                case (int)Unit.VelocityUnit.mph: return "mph";
+                case (int)Unit.VelocityUnit.mips: return "mips";
+
                 default:
                     throw new Exception("The enum value of this unit type is not supported.");
             }
@@ -425,7 +432,7 @@ namespace CORE.Library.KernelUnits
                 case (int)Unit.MomentUnit.kNxm: return 0.001;
                 // This factor is applied as if it were kgf-m per N-m, though every other moment
                 // factor here gives units per N-m.
-                case (int)Unit.MomentUnit.kgfxm: return 9.80665;
+                case (int)Unit.MomentUnit.kgfxm: return 0.1019716213;
                 case (int)Unit.MomentUnit.lbxft: return 0.737562149;
                 case (int)Unit.MomentUnit.lbxin: return 8.85074576738;
                 case (int)Unit.MomentUnit.kxft: return 0.0007375621;
