@@ -12,6 +12,15 @@ if [ ${#need[@]} -gt 0 ]; then
     DEBIAN_FRONTEND=noninteractive apt-get install -y -qq "${need[@]}" libgdiplus >/dev/null
 fi
 
+# MariaDB for Datalog.Popularity's statistics database, started by its init script (no systemd),
+# with the database and the account that Datalog.MySQLClient names.
+if ! dpkg -s mariadb-server >/dev/null 2>&1; then
+    apt-get update -qq
+    DEBIAN_FRONTEND=noninteractive apt-get -o DPkg::Lock::Timeout=900 install -y -qq mariadb-server >/dev/null
+fi
+mysqladmin ping >/dev/null 2>&1 || /etc/init.d/mariadb start >/dev/null
+mysql -e "CREATE DATABASE IF NOT EXISTS coredev; CREATE USER IF NOT EXISTS '<DB_USER>'@'%' IDENTIFIED BY '<DB_PASSWORD>'; GRANT ALL ON coredev.* TO '<DB_USER>'@'%';"
+
 dotnet build CORE.sln -nologo -v quiet
 
 export MONO_IOMAP=all

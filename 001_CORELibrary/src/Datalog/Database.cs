@@ -10,7 +10,7 @@ namespace CORE.Library.Datalog
     /// </summary>
     public class Database
     {
-        private static string hardCodedServerAddress = "https://datalog.example/datalog/upload.php";
+        private static string hardCodedServerAddress = Environment.GetEnvironmentVariable("CORE_DATALOG_SERVER") ?? "https://datalog.example/datalog/upload.php";
 
         /// <summary>
         /// The program will send an URL statement in order to upload information related to the CORE tools. Instead of entering a given destination for the server, this method uses an asynchronous task that uploads the information to a hardcoded destination.
@@ -223,7 +223,7 @@ namespace CORE.Library.Datalog
     [Obsolete("Deprecated Class : May 3, 2023 Security Updates. Reason: Hardcoded credentials.", true)]
     public class MySQLClient
     {
-        string Server = "db.example";
+        string Server = Environment.GetEnvironmentVariable("CORE_DATALOG_DB_SERVER") ?? "db.example";
 
         string User = "<DB_USER>";
 

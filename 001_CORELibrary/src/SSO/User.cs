@@ -25,7 +25,7 @@ namespace CORE.Library.SSO
     **/
     public class User
     {
-        private static string ssoServer = "https://coresso.example"; // SSO server
+        private static string ssoServer = Environment.GetEnvironmentVariable("CORE_SSO_SERVER") ?? "https://coresso.example"; // SSO server
         public string Email { get; set; } // user email
         public string Username { get; set; } // user username (from email if company domain)
         public string GravatarURL { get; set; } // user avatar
