@@ -9,7 +9,7 @@ command -v mono >/dev/null || need+=(mono-complete)
 command -v xvfb-run >/dev/null || need+=(xvfb)
 if [ ${#need[@]} -gt 0 ]; then
     apt-get update -qq
-    DEBIAN_FRONTEND=noninteractive apt-get install -y -qq "${need[@]}" libgdiplus >/dev/null
+    DEBIAN_FRONTEND=noninteractive apt-get -o DPkg::Lock::Timeout=900 install -y -qq "${need[@]}" libgdiplus >/dev/null
 fi
 
 # MariaDB for Datalog.Popularity's statistics database, started by its init script (no systemd),
@@ -24,6 +24,9 @@ mysql -e "CREATE DATABASE IF NOT EXISTS coredev; CREATE USER IF NOT EXISTS '<DB_
 dotnet build CORE.sln -nologo -v quiet
 
 export MONO_IOMAP=all
+# The Windows domain that CORE.Library.User reads: a local stand-in directory, started when missing.
+stubs/AccountManagement/directory.sh
+export CORE_DOMAIN=${CORE_DOMAIN:-LDAP://127.0.0.1:3389/dc=core,dc=test}
 log=$(mktemp)
 packages=$(dotnet nuget locals global-packages --list | sed 's/^global-packages: //')
 set +e
