@@ -39,6 +39,7 @@ namespace CORE.Tests.HTTP
         public void Dispose()
         {
             server.Kill();
+            File.Delete(Log);
         }
     }
 
