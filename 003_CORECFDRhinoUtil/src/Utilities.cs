@@ -253,7 +253,7 @@ namespace CORE.CFD.RhinoUtil
         }
         /// <summary>
         /// For each mesh, the vertices are flattened onto a horizontal plane at the bounding-box
-        /// height. They are rotated 5° about that centre, shifted by (0.05, 0.05, 0) and
+        /// top. They are rotated 5° about that centre, shifted by (0.05, 0.05, 0) and
         /// triangulated in 2D. Every output mesh is also appended to mergedMesh.
         /// </summary>
         public static List<CORE.Library.Geometries.Mesh> GenerateVegetationTopSurface(List<CORE.Library.Geometries.Mesh> meshes, out CORE.Library.Geometries.Mesh mergedMesh)
@@ -266,7 +266,7 @@ namespace CORE.CFD.RhinoUtil
             {
                 DMesh3 dmesh = Kernel.Utilities.ToDMesh(item);
                 List<Point3d> points = new List<Point3d>();
-                Point3d cenpt = new Point3d(dmesh.CachedBounds.Center.x, dmesh.CachedBounds.Center.y, dmesh.CachedBounds.Height);
+                Point3d cenpt = new Point3d(dmesh.CachedBounds.Center.x, dmesh.CachedBounds.Center.y, dmesh.CachedBounds.Max.z);
                 Plane plane = new Plane(cenpt, Rhino.Geometry.Vector3d.ZAxis);
                 Transform xform = Transform.Rotation(5 * (Math.PI / 180), Rhino.Geometry.Vector3d.ZAxis, cenpt);
                 Rhino.Geometry.Vector3d move = new Rhino.Geometry.Vector3d(0.05, 0.05, 0);
@@ -305,7 +305,7 @@ namespace CORE.CFD.RhinoUtil
         /// </summary>
         static public DMesh3 ToDMesh3(Mesh mesh)
         {
-            DMesh3 dMesh3 = new DMesh3(true, false, false, false);
+            DMesh3 dMesh3 = new DMesh3(true, true, false, false);
             mesh.Faces.ConvertQuadsToTriangles();
             //Add vertices and normals
             for (int i = 0; i < mesh.Vertices.Count; i++)

@@ -80,7 +80,7 @@ namespace CORE.Library.Rhinoceros
 
             //scale back to origional size
             nurbs.Scale(.001);
-            BezierCurve[] beziers = BezierCurve.CreateCubicBeziers(nurbs);
+            BezierCurve[] beziers = BezierCurve.CreateCubicBeziers(nurbs, Rhino.RhinoMath.SqrtEpsilon, Rhino.RhinoMath.DefaultAngleTolerance);
 
             List<CubicBezierSpan> spans = new List<CubicBezierSpan>();
             foreach (BezierCurve bezier in beziers)

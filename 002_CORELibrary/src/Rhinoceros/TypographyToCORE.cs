@@ -10,8 +10,8 @@ namespace CORE.Library.Rhinoceros
     {
         public static CORE.Library.Graphics.Font ToCoreFont(this Rh.DocObjects.Font input)
         {
-            // Only bold, italic and the face name carry over; other font settings are not read.
-            return new Graphics.Font() { IsBold = input.Bold, IsItalic = input.Italic, Family = input.FaceName  };
+            // Only bold, italic and the family name carry over; other font settings are not read.
+            return new Graphics.Font() { IsBold = input.Bold, IsItalic = input.Italic, Family = input.FamilyName  };
         }       
     }
 }

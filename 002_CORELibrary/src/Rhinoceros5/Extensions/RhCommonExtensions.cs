@@ -15,6 +15,7 @@ using Arc = CORE.Library.Geometries.Arc;
 using Polyline = CORE.Library.Geometries.Polyline;
 using Mesh = CORE.Library.Geometries.Mesh;
 using Font = CORE.Library.Graphics.Font;
+using Color = System.Drawing.Color;
 
 
 namespace CORE.Library.Rhinoceros5.Extensions
@@ -434,7 +435,7 @@ namespace CORE.Library.Rhinoceros5.Extensions
             " has been depreciated, please use CORE.Library.Rhinoceros." + nameof(ToRhMesh) + " instead")]
         public static Rhino.Geometry.Mesh ToRhMesh(this Mesh m)
         {
-            return ToRhMesh(m);
+            return MeshToRh.ToRhMesh(m);
         }
         #endregion
         #endregion
@@ -447,7 +448,7 @@ namespace CORE.Library.Rhinoceros5.Extensions
             " has been depreciated, please use CORE.Library.Rhinoceros." + nameof(ToCoreFont) + " instead")]
         public static Font ToCoreFont(this Rhino.DocObjects.Font font)
         {
-            return ToCoreFont(font);
+            return TypographyToCORE.ToCoreFont(font);
         }
 
         #endregion
@@ -457,7 +458,7 @@ namespace CORE.Library.Rhinoceros5.Extensions
             " has been depreciated, please use CORE.Library.Rhinoceros." + nameof(ToCoreUnitLength) + " instead")]
         public static LinearUnit ToCoreUnitLength(this RhinoDoc d)
         {
-            return ToCoreUnitLength(d);
+            return UnitToCore.ToCoreUnitLength(d);
         }
 
         #endregion
