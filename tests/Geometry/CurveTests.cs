@@ -98,6 +98,31 @@ namespace CORE.Tests.Geometry
         }
 
         [Fact]
+        public void ScaleProjectEllipsePlaneAndLoopCloneRules()
+        {
+            var polyline = new Polyline(new List<Vertex> { V(1, 1, 1), V(2, 3, 4) });
+            polyline.Scale(V(0, 0, 0), new Vector(2, 0, 0), new Vector(0, 2, 0), new Vector(0, 0, 2));
+            GeometryAssert.Near(2, 2, 2, polyline.Points[0]);
+            GeometryAssert.Near(4, 6, 8, polyline.Points[1]);
+            var vertex = V(2, 3, 4);
+            vertex.Scale(V(1, 1, 0), new Vector(3, 0, 0), new Vector(0, 1, 0), new Vector(0, 0, 2));
+            GeometryAssert.Near(4, 3, 8, vertex);
+
+            var cplane = new CPlane(V(0, 0, 5), new Vector(1, 0, 0), new Vector(0, 1, 0));
+            GeometryAssert.Near(1, 2, 5, cplane.Project(V(1, 2, 7)));
+            Assert.Equal(2, cplane.SignedDistanceTo(V(1, 2, 7)), 9);
+
+            var ellipse = (Ellipse)new Ellipse(Plane.ZBasis, 2, 1).Clone();
+            GeometryAssert.Near(0, 0, 0, ellipse.Center);
+            Assert.Equal(2, ellipse.RadiusX, 9);
+            Assert.Equal(1, ellipse.RadiusY, 9);
+
+            var pipe = (Profile)new CORE.Library.Templates.Sections.SectionPipe(4, 0.5).SectionProfiles[0].Clone();
+            Assert.False(pipe[0].IsInterior);
+            Assert.True(pipe[1].IsInterior);
+        }
+
+        [Fact]
         public void LoopsProfilesAndSurfacesActOnEveryCurve()
         {
             var square = new Polyline(new List<Vertex> { V(0, 0), V(2, 0), V(2, 2), V(0, 2) }, true);

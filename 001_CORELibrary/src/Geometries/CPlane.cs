@@ -123,7 +123,7 @@ namespace CORE.Library.Geometries
         {
             if (projectionDirection == null)
                 projectionDirection = Normal;
-            var point2 = Normal.DotProduct((Vector)point) + DistanceFromOrigin();
+            var point2 = Normal.DotProduct((Vector)point) - Normal.DotProduct(origin.ToVector());
             var normalProjection = Normal.DotProduct(projectionDirection);
             // A projection direction parallel to the plane makes normalProjection zero, giving an
             // infinite or NaN scale.

@@ -49,7 +49,7 @@ namespace CORE.Library.Geometries
 
                 // Built from the stored points, so the X axis lies along the RadiusX point, not
                 // the one passed in.
-                return new Plane(coords[0], coords[1], coords[2]);
+                return new Plane(coords[1], coords[2], coords[0]);
             }
         }
 

@@ -75,8 +75,8 @@ namespace CORE.Library.Geometries
         #region System
         public override AGeometry Clone()
         {
-            // The IsInterior flag is not copied, so a clone is always exterior.
             Loop lp = new Loop();
+            lp.IsInterior = IsInterior;
             foreach (ACurve crv in this)
             {
                 AGeometry item = crv.Clone();

@@ -389,6 +389,17 @@ namespace CORE.Library.Geometries
 		/// <param name="zAxis">Z axis.</param>
 		public override void Scale(Vertex origin, Vector xAxis, Vector yAxis, Vector zAxis)
         {
+            // The offset from origin along each axis direction is multiplied by that axis's length.
+            var offset = new Vector(origin, this);
+            Vertex v = new Vertex(origin);
+            foreach (var axis in new[] { xAxis, yAxis, zAxis })
+            {
+                var unit = axis.CreateNormalize();
+                v += unit * (offset.DotProduct(unit) * axis.Magnitude);
+            }
+            x = v.X;
+            y = v.Y;
+            z = v.Z;
 			OnVertexModified(new PrimativeGeometryEventArgs(this, PrimativeModificationType.Dilation));
         }
 
