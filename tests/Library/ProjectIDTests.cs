@@ -25,6 +25,7 @@ namespace CORE.Tests.Library
 
             Assert.Equal("X00000.00", id.ID);
             Assert.Equal("None", id.Name);
+            Assert.Equal("X21042.01", new ProjectID(@"P:\Projects\Z21042.01\Model\tower.3dm").ID);
         }
     }
 }

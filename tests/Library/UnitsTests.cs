@@ -26,13 +26,22 @@ namespace CORE.Tests.Library
         [Fact]
         public void TemperaturesConvertByUnitName()
         {
-            var celsius = new MomentUnit(TemperatureUnits.Celsius.Name, double.NaN);
-            var kelvin = new MomentUnit(TemperatureUnits.Kelvin.Name, double.NaN);
-            var fahrenheit = new MomentUnit(TemperatureUnits.Fahrenheit.Name, double.NaN);
+            var celsius = TemperatureUnits.Celsius;
+            var kelvin = TemperatureUnits.Kelvin;
+            var fahrenheit = TemperatureUnits.Fahrenheit;
             Assert.Equal(212, Convert.Temperature(100, celsius, fahrenheit), 9);
             Assert.Equal(0, Convert.Temperature(273.15, kelvin, celsius), 9);
             Assert.Equal(273.15, Convert.Temperature(32, fahrenheit, kelvin), 9);
             Assert.Equal(50, Convert.Temperature(50, celsius, celsius));
+        }
+
+        [Fact]
+        public void TonnesOfTntAndMetricTonnesConvertInBothUnitSystems()
+        {
+            Assert.Equal(1, Convert.Energy(4.184e9, EnergyUnits.Joule, EnergyUnits.TonneOfTNT), 6);
+            Assert.Equal(1, new CORE.Library.KernelUnits.Energy(4.184e9).As(CORE.Library.KernelUnits.Unit.EnergyUnit.TonneOfTNT), 6);
+            Assert.Equal(2, Convert.Mass(2000, MassUnits.Kilogram, MassUnits.MetricTonne), 9);
+            Assert.Equal(100, Convert.Temperature(212, TemperatureUnits.Fahrenheit, TemperatureUnits.Celsius), 9);
         }
 
         [Fact]

@@ -25,8 +25,8 @@ namespace CORE.Library.Projects
                Match m = rx.Match(filepath);
                if (m.Success && m.Groups.Count == 5)
                {
-                  this.Location = OfficeLocation.X;
-                  Enum.TryParse<OfficeLocation>(m.Groups[1].Value, out this.Location);
+                  if (!Enum.TryParse<OfficeLocation>(m.Groups[1].Value, out this.Location))
+                     this.Location = OfficeLocation.X;
                   Year = Int32.Parse(m.Groups[2].Value);
                   Number = Int32.Parse(m.Groups[3].Value);
                   Branch = m.Groups[4].Value;

@@ -44,11 +44,10 @@ namespace CORE.Library.Units
 
         /// <summary>
         /// Temperature has no common scale factor, so this branches on the unit Name.
-        /// TemperatureUnits stores NaN as each Value, so InternalConverter cannot be used here. The
-        /// parameters are typed MomentUnit, so the TemperatureUnits fields themselves cannot be
-        /// passed in. Any name that is neither Fahrenheit nor Celsius is treated as Kelvin.
+        /// TemperatureUnits stores NaN as each Value, so InternalConverter cannot be used here.
+        /// Any name that is neither Fahrenheit nor Celsius is treated as Kelvin.
         /// </summary>
-        public static double Temperature(double value, MomentUnit fromUnit, MomentUnit toUnit)
+        public static double Temperature(double value, TemperatureUnit fromUnit, TemperatureUnit toUnit)
         {
             if (fromUnit.Name == TemperatureUnits.Fahrenheit.Name)
             {
