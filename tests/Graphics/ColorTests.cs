@@ -17,7 +17,7 @@ namespace CORE.Tests.Graphics
 
             var red = new Color().FromHSL(0, 1, 0.5);
             Assert.Equal(new[] { 255, 0, 0 }, red.ToRgbIntArray());
-            Assert.Equal(new[] { 0d, 1d, 127d }, new[] { red.GetHue(), red.GetSaturation(), red.GetLuminance() });
+            Assert.Equal(new[] { 0d, 1d, 127.5d }, new[] { red.GetHue(), red.GetSaturation(), red.GetLuminance() });
 
             var green = new Color().FromHSV(90, 0.5, 200);
             Assert.Equal(new[] { 150, 200, 100 }, green.ToRgbIntArray());

@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.Linq;
 using UV = CORE.Library.Geometries.UV;
 using CORE.Library.Graphics;
 using CORE.Library.Graphics.Types.Hatches;
@@ -86,6 +88,23 @@ namespace CORE.Tests.Graphics
             Assert.Equal(Enums.Justifications.TopCenter, font.Justification);
             font.SetHorizontalAlignment(Enums.HorizontalAlignments.Right);
             Assert.Equal(Enums.Justifications.TopRight, font.Justification);
+        }
+
+        [Fact]
+        public void WpfCapsCornersAndAlignmentsMapByName()
+        {
+            WpfEnums.Register();
+            var caps = (Enums.StrokeCaps[])Enum.GetValues(typeof(Enums.StrokeCaps));
+            Assert.Equal(caps.Select(c => c.ToString()), caps.Select(c => new Stroke { StrokeCap = c }.ToMediaCap().ToString()));
+            var corners = (Enums.StrokeCorners[])Enum.GetValues(typeof(Enums.StrokeCorners));
+            Assert.Equal(corners.Select(c => c.ToString()), corners.Select(c => new Stroke { StrokeCorner = c }.ToMediaCorner().ToString()));
+            var font = new Font();
+            Assert.Equal(new[] { "Left", "Right", "Center", "Stretch" }, ((Enums.HorizontalAlignments[])Enum.GetValues(typeof(Enums.HorizontalAlignments)))
+                .Select(a => { font.SetHorizontalAlignment(a); return font.GetWindowsHorizontalAlign().ToString(); }));
+
+            // Compiles only while fill.ToMediaBrush() resolves to one extension; not run (no WPF here).
+            Func<Fill, object> toMediaBrush = fill => fill.ToMediaBrush();
+            Assert.NotNull(toMediaBrush);
         }
 
         [Fact]

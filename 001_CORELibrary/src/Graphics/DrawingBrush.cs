@@ -25,7 +25,7 @@ namespace CORE.Library.Graphics
         /// <summary>
         /// Only Gradient reads subclass data; other types fall back to a solid brush of Background.
         /// </summary>
-        public static SWBRUSH ToMediaBrush(this Fill fill) {
+        public static SWBRUSH ToMediaBrush(Fill fill) {
             switch (fill.FillType) {
                 case SFILLTYPES.Bitmap: return new SWSOLIDCOLORBRUSH(fill.Background.ToMediaColor());
                 case SFILLTYPES.Gradient:

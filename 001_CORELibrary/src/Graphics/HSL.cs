@@ -123,7 +123,7 @@ namespace CORE.Library.Graphics {
       /// Midpoint of the largest and smallest channel, on the 0..255 channel scale.
       /// </summary>
       public static double GetLuminance(this Color color) {
-          return (Math.Max(Math.Max(color.R, color.G), color.B) + Math.Min(Math.Min(color.R, color.G), color.B)) / 2;
+          return (Math.Max(Math.Max(color.R, color.G), color.B) + Math.Min(Math.Min(color.R, color.G), color.B)) / 2.0;
       }
   }
 }

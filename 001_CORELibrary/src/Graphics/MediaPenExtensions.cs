@@ -10,11 +10,10 @@ namespace CORE.Library.Graphics
     {
         public static SBCOLOR ToMediaBrush(this Stroke stroke) { return new SBCOLOR(stroke.Color.ToMediaColor()); }
         /// <summary>
-        /// Cast by number, so StrokeCorners must line up with PenLineJoin. StrokeCaps must likewise
-        /// line up with PenLineCap.
+        /// Mapped by name: StrokeCorners onto PenLineJoin and StrokeCaps onto PenLineCap.
         /// </summary>
-        public static PLIJN ToMediaCorner(this Stroke stroke) { return (PLIJN)stroke.StrokeCorner; }
-        public static PCAP ToMediaCap(this Stroke stroke) { return (PCAP)stroke.StrokeCap; }
+        public static PLIJN ToMediaCorner(this Stroke stroke) { return (PLIJN)System.Enum.Parse(typeof(PLIJN), stroke.StrokeCorner.ToString()); }
+        public static PCAP ToMediaCap(this Stroke stroke) { return (PCAP)System.Enum.Parse(typeof(PCAP), stroke.StrokeCap.ToString()); }
         /// <summary>
         /// ToArray copies, so later edits to Pattern do not reach the returned collection.
         /// </summary>

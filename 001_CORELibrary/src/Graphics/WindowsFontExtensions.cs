@@ -15,10 +15,10 @@ namespace CORE.Library.Graphics {
     }
     public static class WindowFont {
         /// <summary>
-        /// These casts map by underlying number, not by name. Horizontal and text alignment read
-        /// the same core value.
+        /// Horizontal alignment maps by name, Justify onto Stretch; the other casts map by
+        /// underlying number. Horizontal and text alignment read the same core value.
         /// </summary>
-        public static HorizontalAlignment GetWindowsHorizontalAlign(this Font font) { return (HorizontalAlignment)font.HorizontalAlignment; }
+        public static HorizontalAlignment GetWindowsHorizontalAlign(this Font font) { return font.HorizontalAlignment == Enums.HorizontalAlignments.Justify ? HorizontalAlignment.Stretch : (HorizontalAlignment)System.Enum.Parse(typeof(HorizontalAlignment), font.HorizontalAlignment.ToString()); }
         public static VerticalAlignment GetWindowsVerticalAlign(this Font font) { return (VerticalAlignment)font.VerticalAlignment; }
         public static TextAlignment GetWindowsTextAlign(this Font font) { return (TextAlignment)font.HorizontalAlignment; }
         /// <summary>
