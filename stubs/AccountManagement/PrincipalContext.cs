@@ -50,11 +50,16 @@ namespace System.DirectoryServices.AccountManagement
 
         /// <summary>
         /// Binds to the directory as the named account: true when the password is right, false
-        /// when it is wrong or there is no such account.
+        /// when it is wrong or empty (an empty one would bind anonymously) or there is no such
+        /// account. The name is matched as written: the filter's special characters are escaped.
         /// </summary>
         public bool ValidateCredentials(string userName, string password)
         {
-            Principal account = Find(userName).FirstOrDefault();
+            if(string.IsNullOrEmpty(password))
+            {
+                return false;
+            }
+            Principal account = Find(string.Concat(userName.Select(c => "*()\\\0".IndexOf(c) < 0 ? c.ToString() : "\\" + ((int)c).ToString("x2")))).FirstOrDefault();
             if(account == null)
             {
                 return false;

@@ -3,7 +3,8 @@
 // - the datalog upload (Datalog.Database): each GET on /datalog/upload.php has its fields
 //   recorded as one line to the log file and to the output, and the line is the answer;
 // - single sign-on (SSO.User): POST /api/users/authenticate/token answers the profile of the
-//   form's token from the accounts file, or success: false for an unknown token;
+//   form's token from the accounts file, or success: false for an unknown token or an
+//   application password other than the library's (its placeholder, as written there);
 // - any other route is an API service (HTTP.Requests, SSO.User.ApiRequest) that answers, as
 //   JSON, the request it received: method, path, query, headers and body.
 // Start: mono stubs/Servers/bin/Debug/net48/Servers.exe PORT [LOG_FILE] [ACCOUNTS_FILE]
@@ -19,6 +20,7 @@ namespace CORE.Stubs.Servers
 {
     public static class Program
     {
+        const string ApplicationPassword = "<SSO_API_PASSWORD>";
         static readonly string[] UploadFields = { "TABLE", "TIME", "USER", "MACHINE", "DOMAIN", "STATUS", "PROJECT", "TOOL", "UTC", "SELECTIONCOUNTER", "PROCESSINGTIME", "NUMBEROFHITS", "TOKEN" };
 
         public static void Main(string[] args)
@@ -66,7 +68,7 @@ namespace CORE.Stubs.Servers
             {
                 NameValueCollection form = Form(body);
                 string[] account = File.ReadLines(accounts).Select(l => l.Split('\t')).FirstOrDefault(a => a[0] == form["token"]);
-                if (account == null)
+                if (account == null || form["applicationPassword"] != ApplicationPassword)
                     return JsonConvert.SerializeObject(new { success = false });
                 var profile = new { user = new { name = account[2], company = account[3], gravatarLink = account[4] } };
                 return JsonConvert.SerializeObject(new { success = true, user = new { email = account[1], profile } });

@@ -62,6 +62,16 @@ namespace CORE.Tests.SSO
         }
 
         [Fact]
+        public void ARefusedOrEmptyTokenOrAWrongApplicationPasswordSignsNoOneIn()
+        {
+            Assert.False(new User("token-unknown", 0).IsAuthenticated());
+            Assert.False(new User("", 0).IsAuthenticated());
+            NameValueCollection form = new NameValueCollection { { "applicationPassword", "wrong" }, { "token", "token-ada" } };
+            JObject answer = (JObject)User.ApiRequest("POST", "json", server.Address + "/api/users/authenticate/token", form);
+            Assert.False((bool)answer["success"]);
+        }
+
+        [Fact]
         public void ApiRequestsSendTheirMethodArgumentsAndBasicHeader()
         {
             NameValueCollection arguments = new NameValueCollection { { "id", "7" } };

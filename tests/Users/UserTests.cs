@@ -44,6 +44,10 @@ namespace CORE.Tests.Users
 
             Assert.True(user.Validate("north-wind-42"));
             Assert.False(user.Validate("south-wind-42"));
+            Assert.False(user.Validate(""));
+            Assert.False(user.Validate(null));
+            Assert.False(new User("*").Validate("north-wind-42"));
+            Assert.False(new User("j*").Validate("north-wind-42"));
         }
 
         [Fact]

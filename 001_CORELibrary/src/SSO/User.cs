@@ -188,7 +188,7 @@ namespace CORE.Library.SSO
         // am I authenticated? token check: does it exist and is it non-expired?
         public bool IsAuthenticated()
         {
-            if (token != null)
+            if (!string.IsNullOrEmpty(token))
             {
                 TimeSpan? span = DateTime.Now - loginTime;
                 TimeSpan day = new TimeSpan(24, 0, 0);
@@ -350,6 +350,8 @@ namespace CORE.Library.SSO
                 Company = json.user.profile.user.company;
                 GravatarURL = json.user.profile.user.gravatarLink;
             }
+            else
+                token = null; // token refused: invalidate it
         }
     }
 }
