@@ -125,8 +125,8 @@ namespace CORE.CFD.RhinoUtil
         public void Purge()
         {
             OutputBundles.ForEach(o => o.Purge());
-            this.Redraw();
             this.showLegend = false;
+            this.Redraw();
         }
         public void Redraw()
         {
@@ -183,7 +183,7 @@ namespace CORE.CFD.RhinoUtil
             // view, so layout views and other panes get no legend.
             if (this.showLegend && e.Viewport.Id == e.RhinoDoc.Views.ActiveView.ActiveViewportID && e.Viewport.ViewportType == ViewportType.StandardModelingViewport)
             {
-                if (Variable != null && Variable.Contains("Lawson_LDDC_Distress"))
+                if (Variable != null && (Variable.Contains("Lawson_LDDC_Distress") || Variable.Contains("LAWSON_LDDC_Distress")))
                 {
                     m_Gradient = Gradient.Distress();
                 }

@@ -133,6 +133,16 @@ namespace CORE.Tests.CFD
         }
 
         [Fact]
+        public void EitherDistressSpellingGetsTheDistressBarAndPurgeRedrawsNoLegend()
+        {
+            ShowResult("LAWSON_LDDC_Distress_U_gem", 2);
+            Assert.Equal("DrawBitmap 25x166 at 25,801, #00FF00 to #FF0000", Redraw()[3]);
+
+            conduit.Purge();
+            Assert.Equal(new[] { "BoundingBox empty", "ZoomExtentsBoundingBox empty" }, view.Display.Drawn);
+        }
+
+        [Fact]
         public void NoLegendInWireframeInAnotherViewportOrWithoutVariable()
         {
             RhinoView other = doc.Views.Add(new Size(1500, 1000));
