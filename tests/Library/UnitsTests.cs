@@ -38,8 +38,8 @@ namespace CORE.Tests.Library
         [Fact]
         public void TonnesOfTntAndMetricTonnesConvertInBothUnitSystems()
         {
-            Assert.Equal(1, Convert.Energy(4.184e9, EnergyUnits.Joule, EnergyUnits.TonneOfTNT), 6);
-            Assert.Equal(1, new CORE.Library.KernelUnits.Energy(4.184e9).As(CORE.Library.KernelUnits.Unit.EnergyUnit.TonneOfTNT), 6);
+            Assert.Equal(1, Convert.Energy(4.184e9, EnergyUnits.Joule, EnergyUnits.TonneOfTNT), 9);
+            Assert.Equal(1, new CORE.Library.KernelUnits.Energy(4.184e9).As(CORE.Library.KernelUnits.Unit.EnergyUnit.TonneOfTNT), 9);
             Assert.Equal(2, Convert.Mass(2000, MassUnits.Kilogram, MassUnits.MetricTonne), 9);
             Assert.Equal(100, Convert.Temperature(212, TemperatureUnits.Fahrenheit, TemperatureUnits.Celsius), 9);
         }

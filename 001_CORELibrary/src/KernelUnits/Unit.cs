@@ -457,7 +457,7 @@ namespace CORE.Library.KernelUnits
                 case (int)Unit.EnergyUnit.btu: return 0.0009478169284846102;
                 case (int)Unit.EnergyUnit.ftxlbf: return 0.737562;
                 case (int)Unit.EnergyUnit.cal: return 0.23892008123;
-                case (int)Unit.EnergyUnit.TonneOfTNT: return 2.3900573e-10;
+                case (int)Unit.EnergyUnit.TonneOfTNT: return 2.390057361376673e-10;
 
                 //Mass
                 case (int)Unit.MassUnit.g: return 1000;

@@ -13,6 +13,6 @@ namespace CORE.Library.Units
         public static readonly EnergyUnit BritishThermalUnit = new EnergyUnit("BritishThermalUnit", 0.0009478169284846102);
         public static readonly EnergyUnit FootPound = new EnergyUnit("FootPound", 0.737562);
         public static readonly EnergyUnit Calorie15 = new EnergyUnit("Calorie15", 0.23892008123);
-        public static readonly EnergyUnit TonneOfTNT = new EnergyUnit("TonneOfTNT", 2.3900573e-10);
+        public static readonly EnergyUnit TonneOfTNT = new EnergyUnit("TonneOfTNT", 2.390057361376673e-10);
     }
 }
