@@ -104,7 +104,6 @@ namespace CORE.Tests.Graphics
 
             // Compiles only while fill.ToMediaBrush() resolves to one extension; not run (no WPF here).
             Func<Fill, object> toMediaBrush = fill => fill.ToMediaBrush();
-            Assert.NotNull(toMediaBrush);
         }
 
         [Fact]
