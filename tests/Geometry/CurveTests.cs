@@ -112,10 +112,11 @@ namespace CORE.Tests.Geometry
             GeometryAssert.Near(1, 2, 5, cplane.Project(V(1, 2, 7)));
             Assert.Equal(2, cplane.SignedDistanceTo(V(1, 2, 7)), 9);
 
-            var ellipse = (Ellipse)new Ellipse(Plane.ZBasis, 2, 1).Clone();
+            var ellipse = (Ellipse)new Ellipse(Plane.ZBasis, 2, 1, Math.PI / 6).Clone();
             GeometryAssert.Near(0, 0, 0, ellipse.Center);
             Assert.Equal(2, ellipse.RadiusX, 9);
             Assert.Equal(1, ellipse.RadiusY, 9);
+            Assert.Equal(Math.PI / 6, ellipse.Angle, 9);
 
             var pipe = (Profile)new CORE.Library.Templates.Sections.SectionPipe(4, 0.5).SectionProfiles[0].Clone();
             Assert.False(pipe[0].IsInterior);

@@ -67,8 +67,7 @@ namespace CORE.Library.Geometries
         #region System
         public override AGeometry Clone()
         {
-            // Angle is not passed on, so a clone always has angle 0.
-            return new Ellipse(this.Plane.Clone() as Plane, RadiusX, RadiusY);
+            return new Ellipse(this.Plane.Clone() as Plane, RadiusX, RadiusY, Angle);
         }
         #endregion
         
