@@ -21,11 +21,14 @@ namespace CORE.Tests.Geometry
             Assert.True(solver.LineLine(line, L(4, -5, 0, 4, 5, 0), out double a, out double b));
             Assert.Equal(0.4, a, 9);
             Assert.Equal(0.5, b, 9);
-            Assert.True(solver.LineLine(line, L(4, -5, 2, 4, 5, 2), out Vertex middle));
+            Assert.False(solver.LineLine(line, L(4, -5, 2, 4, 5, 2), out Vertex middle));
             GeometryAssert.Near(4, 0, 1, middle);
+            Assert.True(solver.LineLine(line, L(4, -5, 2, 4, 5, 2), out middle, 3, false));
             Assert.False(solver.LineLine(line, L(0, 1, 0, 10, 1, 0), out a, out b));
-            Assert.True(solver.LineLine(line, L(14, -5, 0, 14, 5, 0), out middle));
+            Assert.False(solver.LineLine(line, L(14, -5, 0, 14, 5, 0), out middle));
             GeometryAssert.Near(12, 0, 0, middle);
+            Assert.False(solver.LineLine(line, L(2, 0, 0, 6, 0, 0), out middle));
+            GeometryAssert.Near(4, 0, 0, middle);
             Assert.True(solver.ClosestPointToLine(line, new Vertex(3, 2, 0), out Vertex closest, 5));
             GeometryAssert.Near(3, 0, 0, closest);
             Assert.False(solver.ClosestPointToLine(line, new Vertex(3, 2, 0), out closest, 1));

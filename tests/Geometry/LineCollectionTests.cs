@@ -27,6 +27,7 @@ namespace CORE.Tests.Geometry
             var merged = LineCollectionUtilities.RebuildOverlappingLines(new List<Line> { L(0, 0, 6, 0, 1), L(4, 0, 10, 0, 2), b });
             Assert.Equal(new[] { "5,-5,0/5,5,0", "0,0,0/10,0,0" }, merged.Select(l => l.ToString()));
             Assert.Equal(1, merged[1].Status);
+            Assert.Equal(new[] { "10,0,0/0,0,0" }, LineCollectionUtilities.RebuildOverlappingLines(new List<Line> { a, L(10, 0, 0, 0) }).Select(l => l.ToString()));
         }
 
         [Fact]
@@ -45,7 +46,7 @@ namespace CORE.Tests.Geometry
             var chained = LineCollectionUtilities.ResolveOverlappingLines(new List<Line> { L(0, 0, 5, 0), L(5, 0, 10, 0) });
             Assert.Empty(chained.Replaced);
             var backwards = LineCollectionUtilities.ResolveOverlappingLines(new List<Line> { L(4, 0, 10, 0), L(0, 0, 6, 0) });
-            Assert.Equal("10,0,0/0,0,0", backwards.NewLines.Single().ToString());
+            Assert.Equal("0,0,0/10,0,0", backwards.NewLines.Single().ToString());
 
             var rebuilt = LineCollectionUtilities.RebuildOverlappingLinesRecursive(new List<Line> { L(0, 0, 4, 0), L(3, 0, 7, 0), L(6, 0, 10, 0) });
             Assert.Equal("0,0,0/10,0,0", rebuilt.Single().ToString());

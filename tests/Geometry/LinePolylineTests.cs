@@ -88,6 +88,9 @@ namespace CORE.Tests.Geometry
             var noisy = new Polyline(Points(0, 0, 0, 0, 1, 0, 1, 0.001, 3, 0));
             noisy.RemoveZeroLengthSegments(0.01);
             Assert.Equal(3, noisy.Points.Count);
+            var steps = new Polyline(Points(0, 0, 0.4, 0, 0.8, 0, 1.2, 0));
+            steps.RemoveZeroLengthSegments(0.5);
+            Assert.Equal(2, steps.Points.Count);
             noisy.MergeAlignedLineSegments();
             Assert.Equal(2, noisy.Points.Count);
             GeometryAssert.Near(3, 0, 0, noisy.Points[1]);

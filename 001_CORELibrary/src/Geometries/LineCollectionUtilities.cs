@@ -216,8 +216,8 @@ namespace CORE.Library.Geometries
 						data.Replaced.Add(i);
 					}
 
-					//If both ends of line 2 are contained in line 1, drop line 2.
-					if (firstVStart.IsInDomainAndClose && firstVEnds.IsInDomainAndClose)
+					//Else, if both ends of line 2 are contained in line 1, drop line 2.
+					else if (firstVStart.IsInDomainAndClose && firstVEnds.IsInDomainAndClose)
 					{
 						data.Replaced.Add(j);
 					}
@@ -244,7 +244,7 @@ namespace CORE.Library.Geometries
 					{
 						if (!(firstVEnds.Parameter < doubleErrorThresh && Math.Abs(secondVStart.Parameter - 1.0) < doubleErrorThresh))
 						{
-							Line l = new Line(firstEnd, secondStart);
+							Line l = new Line(secondStart, firstEnd);
 							l.Status = first.Status;
 							data.Replaced.Add(i);
 							data.Replaced.Add(j);

@@ -142,8 +142,8 @@ namespace CORE.Library.Geometries
         }
 
         /// <summary>
-        /// Each point is compared with the raw previous point, not the last one kept, so a run of
-        /// small steps can all be dropped. An empty polyline throws.
+        /// Each point is compared with the last point kept, so a run of small steps is kept where
+        /// it spans more than the tolerance. An empty polyline throws.
         /// </summary>
         public void RemoveZeroLengthSegments(double tolerance = 0)
         {
@@ -151,7 +151,7 @@ namespace CORE.Library.Geometries
             temp.Add(this.coords[0]);
             for (int i = 1; i < this.coords.Count; i++)
             {
-                if (coords[i-1].DistanceTo(coords[i]) > tolerance)
+                if (temp[temp.Count - 1].DistanceTo(coords[i]) > tolerance)
                 {
                     temp.Add(coords[i]);
                 }

@@ -125,8 +125,8 @@ namespace CORE.Library.Geometries.Intersections
 
                 a1 = lvectorCross2A.DotProduct(lvectorCross10) / dCross01SqLength;
 
-                // Only this branch reports an intersection; near-parallel lines always return
-                // false.
+                // Only this branch can report an intersection; near-parallel lines always return
+                // false, and skew lines only when their closest points lie within dTolerance.
                 hasIntersection = true;
             }
             else
@@ -156,7 +156,7 @@ namespace CORE.Library.Geometries.Intersections
                     dDot_N1 = 0.5;
                     // Fixes line 1 at 0.5 and projects onto line 0; a zero-length line 0 makes
                     // this a division by zero.
-                    dDot_N0 = -0.5 * dDot_U1u / dUuDot;
+                    dDot_N0 = (dDot_U1u + 0.5 * dUvDot) / dUuDot;
                     // Det set to 1 so the divisions below leave N0 and N1 unchanged.
                     dDot_Det = 1.0;
                 }
@@ -204,7 +204,7 @@ namespace CORE.Library.Geometries.Intersections
 
             }
 
-            return hasIntersection;
+            return hasIntersection && lLine0.Evaluate(a0, true).DistanceTo(lLine1.Evaluate(a1, true)) <= dTolerance;
         }
 
     }
