@@ -18,6 +18,9 @@ namespace CORE.Tests.Library
             Length sum = new Length(1, Unit.LengthUnit.m) + new Length(100, Unit.LengthUnit.cm);
             Assert.Equal((int)Length.DefaultUnit, sum.UnitType);
             Assert.Equal(2, sum.As(Unit.LengthUnit.m), 6);
+            // psi per inch is a weight per cubic inch.
+            Assert.Equal("3 lb/in^3", (new Pressure(12, Unit.PressureUnit.psi) / new Length(4)).ToString());
+            Assert.Equal("3 lb/in^3", (new Stress(12, Unit.StressUnit.psi) / new Length(4)).ToString());
 
             Assert.Equal("10 mph", new Velocity(10).ToString(Unit.VelocityUnit.mph));
             Assert.Equal("17600 mips", new Velocity(1).ToString(Unit.VelocityUnit.mips));

@@ -18,6 +18,7 @@ namespace CORE.Tests.Library
             Assert.Equal("2,4,6\n8,10,12\n", product.ToString());
             Assert.Equal(new double[] { 3, 6, 9, 12, 15, 18 }, product.CreateAdd(a).OneDData);
             Assert.Equal(a, product.CreateSubtract(a));
+            Assert.Equal(new DenseMatrix<string>(1, 2), new DenseMatrix<string>(1, 2));
 
             var block = new NumericalMatrix(new double[,] { { 0, 0 } });
             a.SetSubMatrix(1, 1, 1, 2, block);
@@ -31,6 +32,11 @@ namespace CORE.Tests.Library
             var system = new NumericalMatrix(2, 3, new double[] { 0, 1, 2, 1, 1, 5 });
             Assert.True(GaussianElimination.Solve(system));
             Assert.Equal(new double[] { 3, 2 }, system.GetColumn(2));
+
+            // x + y + z = 6, x + y + 2z = 9 and x + 2y + z = 8: the second pivot is zero only after elimination.
+            var later = new NumericalMatrix(3, 4, new double[] { 1, 1, 1, 6, 1, 1, 2, 9, 1, 2, 1, 8 });
+            Assert.True(GaussianElimination.Solve(later));
+            Assert.Equal(new double[] { 1, 2, 3 }, later.GetColumn(3));
 
             var singular = new NumericalMatrix(2, 3, new double[] { 1, 2, 3, 2, 4, 6 });
             Assert.False(GaussianElimination.Solve(singular));

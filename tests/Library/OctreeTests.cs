@@ -31,6 +31,17 @@ namespace CORE.Tests.Library
             var far = new List<OctreeNode>();
             tree.getPointsInsideBox(new BoundingBoxAxisAligned(new Vertex(10, 10, 10), new Vertex(1.5, 7, 0.5)), ref far);
             Assert.Equal(new[] { 2, 3, 4 }, far.Select(n => n.ID).OrderBy(i => i));
+
+            // A copy takes inserts of its own; more points at one place than a node holds stay together.
+            var copy = new Octree(tree);
+            for (int i = 5; i < 8; i++)
+                copy.insert(new OctreeNode(i, new Vertex(1, 1, 1)));
+            near.Clear();
+            tree.getPointsInsideBox(new Vertex(-1, -1, -1), new Vertex(2, 2, 2), ref near);
+            Assert.Equal(new[] { 0, 1 }, near.Select(n => n.ID).OrderBy(i => i));
+            near.Clear();
+            copy.getPointsInsideBox(new Vertex(-1, -1, -1), new Vertex(2, 2, 2), ref near);
+            Assert.Equal(new[] { 0, 1, 5, 6, 7 }, near.Select(n => n.ID).OrderBy(i => i));
         }
 
         [Fact]
@@ -62,6 +73,11 @@ namespace CORE.Tests.Library
             var node = new OctreeNode(7, 3, Points);
             Assert.Equal(5, node.getPosition().X);
             Assert.Equal(12, node.oBoundingBox.Edges.Count);
+
+            var vector = new Vector3d(3, 4, 0);
+            Assert.Equal(5, vector.Length);
+            vector.Z = 12;
+            Assert.Equal(13, vector.Length);
 
             var tree = new Octree(new Vertex(0, 0, 0), new Vertex(1, 1, 1), 1);
             Assert.Equal(0, tree.getOctantContainingPoint(new Vertex(-1, -1, -1)));

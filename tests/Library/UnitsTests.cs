@@ -70,6 +70,7 @@ namespace CORE.Tests.Library
         public void UnreadableLengthsGiveNaN()
         {
             Assert.True(double.IsNaN(UnitUtil.ParseValueStringToDecimalFeet("five", TTUnit.Meters)));
+            Assert.True(double.IsNaN(UnitUtil.ParseValueStringToDecimalFeet(null, TTUnit.Imperial)));
             Assert.True(double.IsNaN(UnitUtil.ParseValueStringToDecimalFeet("-1-2-3", TTUnit.Imperial)));
             Assert.True(double.IsNaN(UnitUtil.ParseInchValueToDecimalFeet("1\\2")));
         }

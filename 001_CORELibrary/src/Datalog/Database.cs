@@ -23,10 +23,10 @@ namespace CORE.Library.Datalog
         {
             // Fire-and-forget: exceptions in the task are not observed, and the caller never
             // learns whether the upload succeeded.
+            // Timer.Value is read when Submit is called, and reading it also stops the stopwatch.
+            long elapsedTime = Timer.Value;
             Task t = new Task(() => {
-                // Timer.Value is read when the task runs, not when Submit is called, and reading
-                // it also stops the stopwatch.
-                SendGETRequest(hardCodedServerAddress, senderClass.FullName, status, activeFilepath, numberOfComputedElements, Timer.Value, "usagestatistics");
+                SendGETRequest(hardCodedServerAddress, senderClass.FullName, status, activeFilepath, numberOfComputedElements, elapsedTime, "usagestatistics");
                    });
             t.Start();
         }
@@ -41,8 +41,9 @@ namespace CORE.Library.Datalog
             }
             else
             {
+                long elapsedTime = Timer.Value;
                 Task t = new Task(() => {
-                    SendGETRequest(hardCodedServerAddress, toolName, status, activeFilepath, numberOfComputedElements, Timer.Value, "usagestatistics");
+                    SendGETRequest(hardCodedServerAddress, toolName, status, activeFilepath, numberOfComputedElements, elapsedTime, "usagestatistics");
                        });
                 t.Start();
             }
@@ -84,8 +85,9 @@ namespace CORE.Library.Datalog
 
         public static void SubmitToTable(string name, string table, string activeFilepath = "", int numberOfComputedElements = 0)
         {
+            long elapsedTime = Timer.Value;
             Task t = new Task(() => {
-                SendGETRequest(hardCodedServerAddress, name, ReturnStatus.Succeeded, activeFilepath, numberOfComputedElements, Timer.Value, table);
+                SendGETRequest(hardCodedServerAddress, name, ReturnStatus.Succeeded, activeFilepath, numberOfComputedElements, elapsedTime, table);
             });
             t.Start();
         }
@@ -128,9 +130,7 @@ namespace CORE.Library.Datalog
                 string clean = checkpoint + user + machine + domain + result.ToString() + project.ID + commandName + UTC + elementCounter.ToString() + elapsedTime.ToString() + numberofhits + api;
 
                 string hashString = "{0}?TABLE={10}&TIME={1}&USER={2}&MACHINE={3}&DOMAIN={4}&STATUS={5}&PROJECT={6}&TOOL={7}&UTC={8}&SELECTIONCOUNTER={11}&PROCESSINGTIME={12}&NUMBEROFHITS={13}&TOKEN={9}";
-                // Values are inserted without URL encoding, so '&', '?' or spaces in a tool name,
-                // user or hits string change the query.
-                hashString = string.Format(hashString, URL, checkpoint, user, machine, domain, result, project.ID, commandName, UTC, MD5.GetMd5Hash(clean), table, elementCounter.ToString(), elapsedTime.ToString(), numberofhits);
+                hashString = string.Format(hashString, URL, Uri.EscapeDataString(checkpoint), Uri.EscapeDataString(user), Uri.EscapeDataString(machine), Uri.EscapeDataString(domain), result, Uri.EscapeDataString(project.ID), Uri.EscapeDataString(commandName ?? ""), UTC, MD5.GetMd5Hash(clean), Uri.EscapeDataString(table ?? ""), elementCounter.ToString(), elapsedTime.ToString(), Uri.EscapeDataString(numberofhits ?? ""));
 
                 return HTTP.Requests.GET(hashString, null);
             }
@@ -155,7 +155,7 @@ namespace CORE.Library.Datalog
                 string clean = checkpoint + userName + machine + domain + result.ToString() + projectID + toolName + UTC + elementCounter.ToString() + elapsedTime.ToString() + api;
 
                 string hashString = "{0}?TABLE={10}&TIME={1}&USER={2}&MACHINE={3}&DOMAIN={4}&STATUS={5}&PROJECT={6}&TOOL={7}&UTC={8}&SELECTIONCOUNTER={11}&PROCESSINGTIME={12}&NUMBEROFHITS={13}&TOKEN={9}";
-                hashString = string.Format(hashString, URL, checkpoint, userName, machine, domain, result, projectID, toolName, UTC, MD5.GetMd5Hash(clean), table, elementCounter.ToString(), elapsedTime.ToString(), numberofhits);
+                hashString = string.Format(hashString, URL, Uri.EscapeDataString(checkpoint), Uri.EscapeDataString(userName ?? ""), machine, Uri.EscapeDataString(domain), result, Uri.EscapeDataString(projectID ?? ""), Uri.EscapeDataString(toolName ?? ""), UTC, MD5.GetMd5Hash(clean), Uri.EscapeDataString(table ?? ""), elementCounter.ToString(), elapsedTime.ToString(), numberofhits);
 
                 return HTTP.Requests.GET(hashString, null);
             }

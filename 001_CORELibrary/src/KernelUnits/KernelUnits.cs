@@ -989,9 +989,9 @@ namespace CORE.Library.KernelUnits
             return new Moment(q.As(PressureUnit.psi) * L3.As(Length3.DefaultUnit), MomentUnit.lbxin);
         }
 
-        public static ForcePerLength operator /(Pressure q, Length L)
+        public static Density operator /(Pressure q, Length L)
         {
-            return new ForcePerLength(q.As(PressureUnit.psi) / L.As(Length.DefaultUnit), ForcePerLengthUnit.pli);
+            return new Density(q.As(PressureUnit.psi) / L.As(Length.DefaultUnit), DensityUnit.pci);
         }
 
         public static Pressure operator +(Pressure P1, Pressure P2)
@@ -1143,9 +1143,9 @@ namespace CORE.Library.KernelUnits
             return new Moment(f.As(StressUnit.psi) * L3.As(Length3.DefaultUnit), MomentUnit.lbxin);
         }
 
-        public static ForcePerLength operator /(Stress f, Length L)
+        public static Density operator /(Stress f, Length L)
         {
-            return new ForcePerLength(f.As(StressUnit.psi) / L.As(Length.DefaultUnit), ForcePerLengthUnit.pli);
+            return new Density(f.As(StressUnit.psi) / L.As(Length.DefaultUnit), DensityUnit.pci);
         }
 
         /// <summary>

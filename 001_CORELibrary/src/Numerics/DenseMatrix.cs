@@ -315,7 +315,7 @@ namespace CORE.Library.Numerics
                     for (int i = 0; i < rowCount; ++i)
                         for (int j = 0; j < colCount; ++j)
                         {
-                            if (!(this[i, j].Equals(other[i, j])))
+                            if (!Equals(this[i, j], other[i, j]))
                                 return false;
                         }
 
@@ -326,6 +326,6 @@ namespace CORE.Library.Numerics
             else return false;
         }
 
-        public override int GetHashCode() { return base.GetHashCode(); }
+        public override int GetHashCode() { return rowCount * 31 + colCount; }
     }
 }

@@ -51,11 +51,8 @@ namespace CORE.Library.Numerics
                     else
                         return false;
                 }
-            }
 
-            // make echelon matrix
-            for (int i = 0; i < rows - 1; i++)
-            {
+                // make echelon matrix
                 for (int k = i + 1; k < rows; k++)
                 {
                     // Cross-multiplying avoids division. For row i = [2,1|3] and row k = [4,5|6],

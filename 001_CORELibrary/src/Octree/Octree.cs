@@ -47,8 +47,8 @@ namespace CORE.Library.Octree
       {
          origin = copy.origin;
          halfDimension = copy.halfDimension;
-         data = copy.data;
-         children = copy.children;
+         data = (OctreeNode[])copy.data.Clone();
+         children = copy.children.Select(child => child == null ? null : new Octree(child)).ToArray();
          maxSize = copy.maxSize;
          size = copy.size;
       }
@@ -154,10 +154,16 @@ namespace CORE.Library.Octree
 
                size++;
             }
+            else if (data.All(obj => obj.getPosition().Equals(nodeToAdd.getPosition())))
+            {
+               // Points at one position cannot be parted by subdividing, so the array grows
+               Array.Resize(ref data, size + 1);
+               data[size++] = nodeToAdd;
+            }
             else
             {
                // Copy the original object array
-               OctreeNode[] copyOfObjectArray = new OctreeNode[maxSize];
+               OctreeNode[] copyOfObjectArray = new OctreeNode[data.Length];
                data.CopyTo(copyOfObjectArray, 0);
 
 

@@ -25,7 +25,7 @@ namespace CORE.Library.Projects
                Match m = rx.Match(filepath);
                if (m.Success && m.Groups.Count == 5)
                {
-                  if (!Enum.TryParse<OfficeLocation>(m.Groups[1].Value, out this.Location))
+                  if (!Enum.TryParse<OfficeLocation>(m.Groups[1].Value, out this.Location) || Char.IsDigit(m.Groups[1].Value[0]))
                      this.Location = OfficeLocation.X;
                   Year = Int32.Parse(m.Groups[2].Value);
                   Number = Int32.Parse(m.Groups[3].Value);

@@ -50,10 +50,10 @@ namespace CORE.Library.Units
         /// </summary>
         public static double ParseValueStringToDecimalFeet(string val, TTUnit unit)
         {
-            //Normalize, just in case:
-            val = val.Trim();
             try
             {
+                //Normalize, just in case:
+                val = val.Trim();
                 //Represent inches as feet
                 //Must be an imperial unit
                 if (unit == TTUnit.Imperial)
@@ -91,7 +91,7 @@ namespace CORE.Library.Units
                         var splits = val.Split("-".ToCharArray());
                         if (2 == splits.Length)
                         {
-                            return double.Parse($"-{splits[1].Replace(@"'", "").Trim()}");
+                            return -ParseImperialValueToDecimalFeet(splits[1]);
                         }
                         else if (3 == splits.Length)
                         {

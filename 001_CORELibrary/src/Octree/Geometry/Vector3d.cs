@@ -36,7 +36,7 @@ namespace CORE.Library.Octree.Geometry
       public double X
       {
          get { return myX; }
-         set { myX = value; }
+         set { myX = value; myLength = double.NaN; }
       }
 
       /// <summary>
@@ -45,7 +45,7 @@ namespace CORE.Library.Octree.Geometry
       public double Y
       {
          get { return myY; }
-         set { myY = value; }
+         set { myY = value; myLength = double.NaN; }
       }
 
       /// <summary>
@@ -54,7 +54,7 @@ namespace CORE.Library.Octree.Geometry
       public double Z
       {
          get { return myZ; }
-         set { myZ = value; }
+         set { myZ = value; myLength = double.NaN; }
       }
 
       /// <summary>
