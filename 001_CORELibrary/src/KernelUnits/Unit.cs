@@ -430,8 +430,6 @@ namespace CORE.Library.KernelUnits
                 //Moment
                 case (int)Unit.MomentUnit.Nxm: return 1;
                 case (int)Unit.MomentUnit.kNxm: return 0.001;
-                // This factor is applied as if it were kgf-m per N-m, though every other moment
-                // factor here gives units per N-m.
                 case (int)Unit.MomentUnit.kgfxm: return 0.1019716213;
                 case (int)Unit.MomentUnit.lbxft: return 0.737562149;
                 case (int)Unit.MomentUnit.lbxin: return 8.85074576738;
