@@ -87,6 +87,11 @@ namespace CORE.Tests.Rhino
             Near(new Point3d(1, 1, 0), ellipse.Plane.Origin);
             Assert.Equal(new[] { 3.0, 1.0 }, new[] { ellipse.Radius1, ellipse.Radius2 });
             Assert.Equal(1, System.Math.Abs(ellipse.Plane.XAxis * Vector3d.XAxis), 9);
+            // Turned clockwise, the ellipse comes back turned the same way.
+            Plane turned = new Plane(new Point3d(1, 1, 0), Vector3d.ZAxis);
+            turned.Rotate(-System.Math.PI / 6, Vector3d.ZAxis);
+            ellipse = new Ellipse(turned, 3, 1).ToCoreEllipse().ToRhEllipse();
+            Assert.Equal(1, System.Math.Abs(ellipse.Plane.XAxis * turned.XAxis), 9);
 
             // A curve becomes its chord; a CORE line becomes a degree-1 curve.
             G.Line chord = new ArcCurve(new Arc(new Point3d(0, 0, 0), new Point3d(1, 1, 0), new Point3d(2, 0, 0))).ToCoreLine();

@@ -50,10 +50,10 @@ namespace CORE.Library.Rhinoceros
 
         public static CORE.Library.Geometries.Ellipse ToCoreEllipse(this Rhino.Geometry.Ellipse input)
         {
-            // VectorAngle returns an unsigned angle in radians between the plane's Y axis and
-            // world Y.
+            // The CORE plane keeps only the normal, so the angle is the signed turn, about the
+            // normal, from that plane's X axis to the ellipse's X axis.
             return new CORE.Library.Geometries.Ellipse(input.Plane.ToCorePlane(), input.Radius1, input.Radius2,
-                Vector3d.VectorAngle(input.Plane.YAxis, Vector3d.YAxis));
+                Vector3d.VectorAngle(input.Plane.ToCorePlane().XAxis.ToRhVector3d(), input.Plane.XAxis, input.Plane));
         }
 
         public static CORE.Library.Geometries.Arc ToCoreArc(this Rhino.Geometry.Arc input)

@@ -19,7 +19,7 @@ namespace CORE.Library.Rhinoceros
         public static CU.LinearUnit ToCoreUnitLength(this Rh.RhinoDoc input)
         {
             // The name is upper-cased so it can match the enum members, e.g. "mm" becomes "MM".
-            string rUnit = input.GetUnitSystemName(true, false, false, true).ToUpper();
+            string rUnit = input.GetUnitSystemName(true, false, false, true).ToUpperInvariant();
 
             try
             {
