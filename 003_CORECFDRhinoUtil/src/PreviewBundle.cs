@@ -121,8 +121,8 @@ namespace CORE.CFD.RhinoUtil
         {
             foreach (KeyValuePair<System.Guid, Rhino.Geometry.GeometryBase> pair in BaseObjects)
             {
-                // Dispatch is on the exact runtime type name, so subclasses such as PolylineCurve
-                // or ArcCurve, and other types like Brep, are neither drawn nor baked.
+                // Dispatch is on the exact runtime type name, so each curve class is listed;
+                // other types are neither drawn nor baked.
                 switch (pair.Value.GetType().FullName)
                 {
                     case "Rhino.Geometry.Mesh":
@@ -149,9 +149,24 @@ namespace CORE.CFD.RhinoUtil
 
                         break;
                     case "Rhino.Geometry.NurbsCurve":
+                    case "Rhino.Geometry.LineCurve":
+                    case "Rhino.Geometry.PolylineCurve":
+                    case "Rhino.Geometry.ArcCurve":
+                    case "Rhino.Geometry.PolyCurve":
                     case "Rhino.Geometry.Curve":
                         Curve dispCurve = (Curve)pair.Value;
                         e.Display.DrawCurve(dispCurve, this.e_color, this.e_thickness);
+                        break;
+                    case "Rhino.Geometry.Brep":
+                        Brep dispBrep = (Brep)pair.Value;
+                        if (e.Display.Viewport.DisplayMode != null && e.Display.Viewport.DisplayMode.EnglishName.ToLower() == "wireframe")
+                        {
+                            e.Display.DrawBrepWires(dispBrep, this.m_color);
+                        }
+                        else
+                        {
+                            e.Display.DrawBrepShaded(dispBrep, this.m_material);
+                        }
                         break;
                     default:
                         break;
@@ -178,8 +193,8 @@ namespace CORE.CFD.RhinoUtil
         }
 
         /// <summary>
-        /// Meshes are always baked; curves are skipped when drawMeshesOnly is true. Text objects
-        /// are never baked. Views are redrawn after each added object.
+        /// Meshes are always baked; curves and breps are skipped when drawMeshesOnly is true. Text
+        /// objects are never baked. Views are redrawn after each added object.
         /// </summary>
         public void Bake(RhinoDoc doc, bool drawMeshesOnly)
         {                    
@@ -196,6 +211,10 @@ namespace CORE.CFD.RhinoUtil
                         }
                         break;
                     case "Rhino.Geometry.NurbsCurve":
+                    case "Rhino.Geometry.LineCurve":
+                    case "Rhino.Geometry.PolylineCurve":
+                    case "Rhino.Geometry.ArcCurve":
+                    case "Rhino.Geometry.PolyCurve":
                     case "Rhino.Geometry.Curve":
                         if (!drawMeshesOnly)
                         {
@@ -204,6 +223,12 @@ namespace CORE.CFD.RhinoUtil
                             {
                                 doc.Views.Redraw();
                             }
+                        }
+                        break;
+                    case "Rhino.Geometry.Brep":
+                        if (!drawMeshesOnly && doc.Objects.AddBrep((Rhino.Geometry.Brep)pair.Value) != System.Guid.Empty)
+                        {
+                            doc.Views.Redraw();
                         }
                         break;
                     default:

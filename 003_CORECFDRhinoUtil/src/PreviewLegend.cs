@@ -142,9 +142,11 @@ namespace CORE.CFD.RhinoUtil
                 // The bar top sits 3/50 of the height above the bottom edge (60 px at a height of
                 // 1000), which leaves room for the value labels below it.
                 int yM = y - (3 * y / yFac);
+                m_legend?.Dispose();
                 m_legend = new DisplayBitmap(legendBMP);
 
                 d.DrawBitmap(m_legend, xM, yM);
+                legendBMP.Dispose();
                 Draw.Color col = System.Drawing.Color.Black;
                 Draw.Rectangle rect = new Draw.Rectangle(xM, yM, width, height);
                 d.Draw2dRectangle(rect, col, 1, System.Drawing.Color.Transparent);
@@ -229,9 +231,11 @@ namespace CORE.CFD.RhinoUtil
 
                 int xM = xEdge;
                 int yM = y - yEdge - height;
+                m_legend?.Dispose();
                 m_legend = new DisplayBitmap(legendBMP);
 
                 d.DrawBitmap(m_legend, xM, yM);
+                legendBMP.Dispose();
 
                 Draw.Color col = System.Drawing.Color.Black;
                 Draw.Rectangle rect = new Draw.Rectangle(xM, yM, width, height);

@@ -129,7 +129,7 @@ namespace CORE.CFD.RhinoUtil
             {
                 #region For Default mesh create from brep
                 Mesh[] objMeshes = Mesh.CreateFromBrep(tempBrep, mP);
-                foreach (Mesh arrMesh in objMeshes)
+                foreach (Mesh arrMesh in objMeshes ?? new Mesh[0])
                     tempMesh.Append(arrMesh);
                 #endregion
             }
@@ -305,7 +305,7 @@ namespace CORE.CFD.RhinoUtil
         /// </summary>
         static public DMesh3 ToDMesh3(Mesh mesh)
         {
-            DMesh3 dMesh3 = new DMesh3(true, true, false, false);
+            DMesh3 dMesh3 = new DMesh3(true, mesh.VertexColors.Count > 0, false, false);
             mesh.Faces.ConvertQuadsToTriangles();
             //Add vertices and normals
             for (int i = 0; i < mesh.Vertices.Count; i++)
@@ -343,7 +343,7 @@ namespace CORE.CFD.RhinoUtil
             var faces = dMesh3.Triangles().Select(f=> new MeshFace(f.a, f.b, f.c));
             mesh.Vertices.AddVertices(vers);
             mesh.Faces.AddFaces(faces);
-            for (int i = 0; i < dMesh3.VertexCount; i++)
+            for (int i = 0; dMesh3.HasVertexColors && i < dMesh3.VertexCount; i++)
             {
                 // Colour channels are cast straight to int, so they must already be in the 0–255
                 // range written by ToDMesh3.

@@ -27,6 +27,8 @@ namespace g3
 
         public int VertexCount => vertices.Count;
 
+        public bool HasVertexColors => colors != null;
+
         public AxisAlignedBox3d CachedBounds => new AxisAlignedBox3d(
             new Vector3d(vertices.Min(v => v.x), vertices.Min(v => v.y), vertices.Min(v => v.z)),
             new Vector3d(vertices.Max(v => v.x), vertices.Max(v => v.y), vertices.Max(v => v.z)));

@@ -66,19 +66,22 @@ namespace CORE.Tests.CFD
         public void PreviewsDrawsBoundsBakesAndPurgesItsGeometry()
         {
             Curve curve = new Line(new Point3d(5, 5, 5), new Point3d(8, 5, 5)).ToNurbsCurve();
-            conduit.Add(new List<GeometryBase> { Square(6, true), Square(5, false), curve }, false);
+            Curve polyline = new PolylineCurve(new[] { new Point3d(5, 6, 5), new Point3d(8, 6, 5), new Point3d(8, 5, 5) });
+            Brep box = new Box(new BoundingBox(5, 5, 5, 6, 6, 6)).ToBrep();
+            conduit.Add(new List<GeometryBase> { Square(6, true), Square(5, false), curve, polyline, box }, false);
             conduit.Add(new List<Text3d> { new Text3d("A", new Plane(new Point3d(5, 5, 5), Vector3d.ZAxis), 1) }, new List<Color> { Color.Red }, false);
 
             List<string> drawn = Redraw();
             Assert.Equal("BoundingBox 5,5,5 to 8,6,6", drawn[0]);
             Assert.Equal("ZoomExtentsBoundingBox 5,5,5 to 8,6,6", drawn[1]);
             Assert.Equal(new[] { "DrawMeshFalseColors mesh(4 vertices, 1 faces)", "DrawMeshShaded mesh(4 vertices, 1 faces) White",
-                "DrawCurve NurbsCurve DarkGray 2", "Draw3dText \"A\" Red" }, drawn.Skip(2));
+                "DrawCurve NurbsCurve DarkGray 2", "DrawCurve PolylineCurve DarkGray 2", "DrawBrepShaded brep(6 faces) White",
+                "Draw3dText \"A\" Red" }, drawn.Skip(2));
 
             conduit.Bake(doc, true);
             Assert.Equal(2, doc.Objects.OfType<Mesh>().Count());
             conduit.Bake(doc, false);
-            Assert.Equal(new[] { 4, 1 }, new[] { doc.Objects.OfType<Mesh>().Count(), doc.Objects.OfType<Curve>().Count() });
+            Assert.Equal(new[] { 4, 2, 1 }, new[] { doc.Objects.OfType<Mesh>().Count(), doc.Objects.OfType<Curve>().Count(), doc.Objects.OfType<Brep>().Count() });
 
             conduit.Purge();
             Assert.Equal(new[] { "BoundingBox empty", "ZoomExtentsBoundingBox empty" }, Redraw());
@@ -100,8 +103,13 @@ namespace CORE.Tests.CFD
         public void NumericLegendHasItsBarTicksLabelsAndTitle()
         {
             ShowResult("U_Velocity_magnitude", 20);
+            int undisposed = DisplayBitmap.Undisposed;
 
             List<string> legend = Redraw().Skip(3).ToList();
+            Redraw();
+            Redraw();
+            // Each redraw lets go of the bar bitmap the one before made.
+            Assert.Equal(undisposed + 1, DisplayBitmap.Undisposed);
             Assert.Equal("DrawBitmap 500x20 at 500,940, #0000FF to #FF0000", legend[0]);
             Assert.Equal("Draw2dRectangle 500,940 500x20 Black 1 Transparent", legend[1]);
             Assert.Equal(21, legend.Count(l => l.StartsWith("Draw2dLine")));
@@ -124,8 +132,11 @@ namespace CORE.Tests.CFD
         public void ComfortLegendShowsTheCriterionCategories(string variable, int max, string title, string lastLabel, string top)
         {
             ShowResult(variable, max);
+            int undisposed = DisplayBitmap.Undisposed;
 
             List<string> legend = Redraw().Skip(3).ToList();
+            Redraw();
+            Assert.Equal(undisposed + 1, DisplayBitmap.Undisposed);
             Assert.Equal($"DrawBitmap 25x166 at 25,801, {top} to #FF0000", legend[0]);
             Assert.Equal(max + 1, legend.Count(l => l.StartsWith("Draw2dLine")));
             Assert.Equal($"Draw2dText \"{lastLabel}\" at 62.5,959.5 lower-left 15 Black", legend[legend.Count - 3]);

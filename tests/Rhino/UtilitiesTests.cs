@@ -68,6 +68,9 @@ namespace CORE.Tests.Rhino
             Assert.Equal(mesh.Vertices, back.Vertices);
             Assert.Equal(new[] { "0,1,2", "1,4,2", "4,5,2", "0,2,3" }, back.Faces.Select(f => f.A + "," + f.B + "," + f.C));
             Assert.Equal(mesh.VertexColors.Select(c => Color.FromArgb(c.R, c.G, c.B)), back.VertexColors);
+            Mesh plain = ConversionTests.QuadAndTriangles();
+            plain.VertexColors.Clear();
+            Assert.Empty(Utilities.ToRhinoMesh(Utilities.ToDMesh3(plain)).VertexColors);
 
             Arc arc = new Arc(new Point3d(0, 0, 0), new Point3d(1, 1, 0), new Point3d(2, 0, 0));
             g3.DCurve3 dCurve = Utilities.ToDCurve3(new ArcCurve(arc));

@@ -25,6 +25,10 @@ namespace Rhino.Display
 
         public void DrawMeshShaded(Mesh mesh, DisplayMaterial material) => Record("DrawMeshShaded {0} {1}", Describe(mesh), Name(material.Diffuse));
 
+        public void DrawBrepWires(Brep brep, Color color) => Record("DrawBrepWires brep({0} faces) {1}", brep.Faces.Count, Name(color));
+
+        public void DrawBrepShaded(Brep brep, DisplayMaterial material) => Record("DrawBrepShaded brep({0} faces) {1}", brep.Faces.Count, Name(material.Diffuse));
+
         public void DrawCurve(Curve curve, Color color, int thickness) => Record("DrawCurve {0} {1} {2}", curve.GetType().Name, Name(color), thickness);
 
         public void Draw3dText(Text3d text, Color color) => Record("Draw3dText \"{0}\" {1}", text.Text, Name(color));

@@ -17,6 +17,8 @@ namespace Rhino.DocObjects.Tables
 
         public Guid AddCurve(Curve curve) => Add(curve);
 
+        public Guid AddBrep(Brep brep) => Add(brep);
+
         private Guid Add(GeometryBase geometry)
         {
             objects.Add(geometry);
