@@ -31,6 +31,22 @@ namespace CORE.Tests.Library
         }
 
         [Fact]
+        public void BinaryFilesOfTypesTheProgramDoesNotWriteAreRefused()
+        {
+            string path = Path.GetTempFileName();
+            try
+            {
+                Binary.Serialize(new Uri("http://example.com/"), path);
+                Assert.ThrowsAny<System.Runtime.Serialization.SerializationException>(() => Binary.DeserializeBinary<object>(path));
+                Assert.ThrowsAny<System.Runtime.Serialization.SerializationException>(() => Binary.DeserializeBinary<object>(path, new DefaultSerializationBinder()));
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        [Fact]
         public void TheBinderFindsTypesOfALoadedAssemblyWhateverItsVersion()
         {
             var binder = new DefaultSerializationBinder();
