@@ -180,8 +180,8 @@ namespace CORE.Library
         {
             get
             {
-                // GetValues returns null for an account with no groups, so ToList throws there.
-                return GetValues("memberOf", Username).ToList();
+                // GetValues returns null for an account with no groups or no account: an empty list then.
+                return GetValues("memberOf", Username)?.ToList() ?? new List<Object>();
             }
         }
 

@@ -58,9 +58,10 @@ namespace CORE.Tests.Users
         }
 
         [Fact]
-        public void ProjectsOfAnAccountWithNoGroupsThrows()
+        public void ProjectsOfAnAccountWithNoGroupsOrOfNoAccountAreEmpty()
         {
-            Assert.Throws<ArgumentNullException>(() => new User("asmith").Projects);
+            Assert.Empty(new User("asmith").Projects);
+            Assert.Empty(new User("nobody").Projects);
         }
     }
 }
