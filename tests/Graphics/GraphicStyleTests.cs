@@ -46,14 +46,21 @@ namespace CORE.Tests.Graphics
         [Fact]
         public void GradientStopsSpreadEvenlyFlipAndStaySharedByCopies()
         {
-            var gradient = new Gradient(new List<Color> { new Color(), new Color(), new Color(), new Color(255, 0, 0) });
+            var gradient = new Gradient(new List<Color> { new Color(), new Color(), new Color(), new Color(), new Color(255, 0, 0) });
             var copy = new Gradient(gradient);
-            Assert.Equal(new[] { 0, 0.25, 0.5, 0.75 }, gradient.ParameterSet);
+            Assert.Equal(new[] { 0, 0.25, 0.5, 0.75, 1 }, gradient.ParameterSet);
 
             gradient.Flip();
 
-            Assert.Equal(new[] { 0.75, 0.5, 0.25, 0 }, copy.ParameterSet);
+            Assert.Equal(new[] { 0, 0.25, 0.5, 0.75, 1 }, copy.ParameterSet);
             Assert.Equal(255, copy.ColorCollection[0].R);
+            var twoStops = new Gradient(new List<Color> { ColorSet.Black, ColorSet.White }, new List<double> { 0, 0.2 });
+            twoStops.Flip();
+            Assert.Equal(new[] { 0.8, 1 }, twoStops.ParameterSet);
+
+            copy.SetColorsOnly(new List<Color> { ColorSet.Black, ColorSet.White });
+            Assert.Equal(new[] { 0d, 1d }, copy.ParameterSet);
+            Assert.Equal(new[] { 0, 0.25, 0.5, 0.75, 1 }, gradient.ParameterSet);
         }
 
         [Fact]
@@ -70,6 +77,9 @@ namespace CORE.Tests.Graphics
             var clone = (GradientRadial)Graphic.Clone(new FillGradient(radial)).Gradient;
             Assert.Equal(new[] { 0.4, 2, 2 }, new[] { clone.Focus.U, clone.RadiusX, clone.RadiusY });
             Assert.Equal(Enums.GradientTypes.Radial, clone.GradientType);
+
+            var fill = new FillGradient(radial) { Units = Enums.GraphicUnits.pt, ContentUnits = Enums.GraphicUnits.pt };
+            Assert.Equal(new[] { Enums.GraphicUnits.pt, Enums.GraphicUnits.pt }, new[] { new FillGradient(fill).Units, new FillGradient(fill).ContentUnits });
 
             var copy = new Pattern(pattern);
             Assert.Equal(new[] { 2d, 30d }, new[] { copy.Scale, copy.Rotation });

@@ -34,12 +34,12 @@ namespace CORE.Library.Graphics
                     FillGradient fillGradient = (FillGradient)fill;
                     if (fillGradient.Gradient.GradientType != Enums.GradientTypes.Radial) {
                         GradientLinear gradientLinear = (GradientLinear)fillGradient.Gradient;
-                        return null;
+                        return gradientLinear.ToMediaBrushLinear();
                     }
                     // Focus becomes the centre and Location the gradient origin, as in
                     // ToMediaBrushRadial.
                     GradientRadial gradientRadial = (GradientRadial)fillGradient.Gradient;
-                    return new SWBRUSHRADIAL() {
+                    return new SWBRUSHRADIAL(gradientRadial.GetGradientCollection()) {
                         Center = new SWPOINT(gradientRadial.Focus.U, gradientRadial.Focus.V),
                         GradientOrigin = new SWPOINT(gradientRadial.Location.U, gradientRadial.Location.V),
                         RadiusX = gradientRadial.RadiusX,

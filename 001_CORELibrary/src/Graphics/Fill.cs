@@ -74,10 +74,9 @@ namespace CORE.Library.Graphics {
 
         public FillPattern() : base() { }
         /// <summary>
-        /// Units and ContentUnits are not copied and keep their defaults. Frame is shared with the
-        /// source.
+        /// Frame is shared with the source.
         /// </summary>
-        public FillPattern(FillPattern fillPattern) : base(fillPattern) { fillTiling = fillPattern.fillTiling; fillMode = fillPattern.fillMode; frame = fillPattern.frame; }
+        public FillPattern(FillPattern fillPattern) : base(fillPattern) { fillTiling = fillPattern.fillTiling; fillMode = fillPattern.fillMode; units = fillPattern.units; contentUnits = fillPattern.contentUnits; frame = fillPattern.frame; }
         /// <summary>
         /// Pattern settings keep their defaults: Repeat tiling and a unit Region frame.
         /// </summary>

@@ -18,7 +18,7 @@ namespace CORE.Library.Graphics {
       public Gradient() { }
       /// <summary>
       /// Assigns the source's list instances, so the copy and the source share colors and
-      /// positions; editing one changes both.
+      /// positions; editing a list changes both, while SetColorsOnly and SetGradient give new lists.
       /// </summary>
       public Gradient(Gradient gradient) : base(gradient) {
           this.gradientType = gradient.gradientType;
@@ -45,15 +45,15 @@ namespace CORE.Library.Graphics {
       }
 
       /// <summary>
-      /// Positions are evenly spaced from 0 and the last is (n - 1) / n, not 1; e.g. 4 colors give
-      /// 0, 0.25, 0.5, 0.75. An empty list leaves no positions.
+      /// Positions are evenly spaced from 0 to 1; e.g. 5 colors give 0, 0.25, 0.5, 0.75, 1 and one
+      /// color gives 0. An empty list leaves no positions.
       /// </summary>
       public void SetColorsOnly(List<Color> colors) {
           this.colorSet = colors;
-          // Clears in place, so any gradient sharing this list sees the new positions.
-          this.parameterSet.Clear();
+          // A new list, as for the colors, so a gradient sharing the old lists keeps its positions.
+          this.parameterSet = new List<double>();
           for (double j = 0; j < this.colorSet.Count; j++) {
-              this.parameterSet.Add((1d / this.colorSet.Count) * j);
+              this.parameterSet.Add(j / Math.Max(1, this.colorSet.Count - 1));
           }
       }
       public void SetGradient(List<Color> colors, List<double> parameters) {
@@ -62,12 +62,14 @@ namespace CORE.Library.Graphics {
       }
 
       /// <summary>
-      /// Both lists reverse in place but keep their values, so positions become descending; e.g. 0,
-      /// 1 becomes 1, 0.
+      /// Both lists reverse in place and each position p becomes 1 - p, so the colors run the other
+      /// way with positions still ascending; e.g. black at 0 and white at 0.2 become white at 0.8
+      /// and black at 1.
       /// </summary>
       public void Flip() {
           this.colorSet.Reverse();
           this.parameterSet.Reverse();
+          for (int i = 0; i < this.parameterSet.Count; i++) this.parameterSet[i] = 1d - this.parameterSet[i];
       }
 
       public Enums.GradientTypes GradientType { get => this.gradientType; set => this.gradientType = value; }
