@@ -30,6 +30,9 @@ namespace CORE.Tests.HTTP
             Assert.Equal("{\"id\":7}", (string)execute["body"]);
             Assert.Equal("application/json", (string)execute["headers"]["Content-Type"]);
             Assert.Equal("CORE", (string)execute["headers"]["X-Tool"]);
+
+            JObject city = JObject.Parse(Requests.Execute(server.Address + "/items", RequestType.POST, null, "{\"city\":\"Z\u00fcrich\"}", "application/json; charset=utf-8"));
+            Assert.Equal("{\"city\":\"Z\u00fcrich\"}", (string)city["body"]);
         }
 
         [Fact]

@@ -31,9 +31,10 @@ namespace CORE.Library.HTTP {
                 if (contentType != "") { request.ContentType = contentType; }
                 // Only include byte/content length when doing these methods, otherwise an exception will throw
                 if (requestType == RequestType.POST || requestType == RequestType.PUT) {
-                    byte[] byteArray = System.Text.Encoding.ASCII.GetBytes(body);
+                    byte[] byteArray = System.Text.Encoding.UTF8.GetBytes(body);
                     // ContentLength must be set before GetRequestStream and must equal the bytes
-                    // written. ASCII gives one byte per character, so "a=1" is 3.
+                    // written. UTF-8 gives one byte per ASCII character, so "a=1" is 3, and more
+                    // for others.
                     request.ContentLength = byteArray.Length;
                     Stream datastream = request.GetRequestStream();
                     datastream.Write(byteArray, 0, byteArray.Length);
