@@ -41,6 +41,16 @@ namespace CORE.Tests.Library
         }
 
         [Fact]
+        public void AServerClosedBeforeAnyClientConnectsEndsItsWaitQuietly()
+        {
+            var server = new ServerPipe("core-test-" + Guid.NewGuid().ToString("N"));
+            var connected = new ManualResetEventSlim();
+            server.Connected += (s, e) => connected.Set();
+            server.Close();
+            Assert.False(connected.Wait(1000));
+        }
+
+        [Fact]
         public void ClientConnectTimesOutWithoutAServer()
         {
             var client = new ClientPipe("core-test-" + Guid.NewGuid().ToString("N"));

@@ -46,8 +46,16 @@ namespace CORE.Library.IO.NamedPipes
         /// </summary>
         protected void PipeConnected(IAsyncResult ar)
         {
-            // Any failure from the wait is rethrown here, on the callback thread.
-            serverPipeStream.EndWaitForConnection(ar);
+            // Any failure from the wait is rethrown here, on the callback thread; a pipe closed
+            // before any client connected ends the wait quietly.
+            try
+            {
+                serverPipeStream.EndWaitForConnection(ar);
+            }
+            catch (ObjectDisposedException)
+            {
+                return;
+            }
             // Connected is raised before the reader starts, so handlers run before any message is
             // read.
             Connected?.Invoke(this, new EventArgs());
