@@ -28,7 +28,7 @@ namespace CORE.Library.UI {
                     foreach (System.Windows.Forms.Screen screen in System.Windows.Forms.Screen.AllScreens) {
                         // Each monitor is drawn side by side at offset step, in AllScreens order,
                         // regardless of its real desktop position.
-                        g.CopyFromScreen(screen.Bounds.X, screen.Bounds.Y, step, 0, bmp.Size, CopyPixelOperation.SourceCopy);
+                        g.CopyFromScreen(screen.Bounds.X, screen.Bounds.Y, step, 0, screen.Bounds.Size, CopyPixelOperation.SourceCopy);
                         step += screen.Bounds.Width;
                     }
                 }
