@@ -63,6 +63,21 @@ namespace CORE.Tests.UI
         }
 
         [Fact]
+        public void DecimalFeetReadTheirPointInACommaCulture()
+        {
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+                Assert.Equal(18, Typed("1.5'").GetValue<double>());
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
         public void UnparsableTextGivesZeroOrFalseAndOtherTypesFail()
         {
             Assert.Equal(0, Typed("4.5").GetValue<int>());

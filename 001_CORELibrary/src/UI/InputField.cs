@@ -168,7 +168,7 @@ namespace CORE.Library.UI {
                 // The compact form is all digits, feet then two inch digits then two sixteenth
                 // digits, so "50308" is 5 ft 3 in 8/16, which gives 63.5 inches.
                 int isNeg = match.Groups["minus"].Success ? -1 : 1;
-                double feet = match.Groups["feet"].Success ? Convert.ToDouble(match.Groups["feet"].Value) : 0.0;
+                double feet = match.Groups["feet"].Success ? Convert.ToDouble(match.Groups["feet"].Value, System.Globalization.CultureInfo.InvariantCulture) : 0.0;
                 int inches = match.Groups["inch"].Success ? Convert.ToInt32(match.Groups["inch"].Value) : 0;
                 int sixteenths = match.Groups["sixt"].Success ? Convert.ToInt32(match.Groups["sixt"].Value) : 0;
                 int numerator = match.Groups["numer"].Success ? Convert.ToInt32(match.Groups["numer"].Value) : 0;
