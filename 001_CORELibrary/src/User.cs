@@ -233,13 +233,13 @@ namespace CORE.Library
 
         /// <summary>
         /// Checks the password against the domain with this account's name; returns false for a
-        /// wrong password.
+        /// wrong or empty password.
         /// </summary>
         public bool Validate(string password)
         {
             using(PrincipalContext context = new PrincipalContext(ContextType.Domain))
             {
-                return context.ValidateCredentials(Username, password);
+                return !string.IsNullOrEmpty(password) && context.ValidateCredentials(Username, password);
             }
         }
 
