@@ -24,11 +24,20 @@ namespace CORE.Tests.Geometry
             GeometryAssert.Near(3, 4, 0, cplane.Evaluate(new Vertex(2, 3, 0)));
             GeometryAssert.Near(2, 3, 5, cplane.ClosestPoint(new Vertex(3, 4, 5)));
             GeometryAssert.Near(3, 4, -5, cplane.MirrorAbout(new Vertex(3, 4, 5)));
+            var caller = new Vertex(3, 4, 5);
+            cplane.ClosestPoint(caller);
+            cplane.MirrorAbout(caller);
+            plane.ClosestPoint(caller, Vector.XBasis);
+            GeometryAssert.Near(3, 4, 5, caller);
+            Assert.Equal(5, cplane.SignedDistanceTo(caller), 9);
 
             var frame = new CoordinateSystem(new Vertex(1, 2, 3), Vector.YBasis, Vector.XBasis.CreateNegate(), Vector.ZBasis);
             var moved = new Vertex(1, 1, 1);
             frame.Transform(moved);
             GeometryAssert.Near(0, 3, 4, moved);
+            var turned = new Vector(1, 1, 1);
+            frame.Transform(turned);
+            GeometryAssert.Near(-1, 1, 1, turned);
 
             var degrees90 = new AngularUnit("Degree", 90);
             NumericalMatrix general = Matrix3D.RotationAroundArbitraryVectorMatrix(new Vector(0, 0, 5), degrees90);
@@ -41,6 +50,43 @@ namespace CORE.Tests.Geometry
             GeometryAssert.Near(7, 0, 0, ray.IntersectionWith(new Plane(Vector.XBasis, new Vertex(7, 3, 3))));
             ray.Rotate(Vector.ZBasis, degrees90);
             GeometryAssert.Near(0, 1, 0, ray.UnitDirection);
+            var offAxis = new Ray(new Vertex(1, 0, 0), Vector.XBasis);
+            offAxis.Rotate(Vector.ZBasis, degrees90);
+            GeometryAssert.Near(0, 1, 0, offAxis.Origin);
+
+            // Mirrors, projections and turns act on the whole plane or ray, about a plane that is off
+            // the world origin.
+            var atFive = new Plane(new Vector(0, 0, 2), new Vertex(0, 0, 5));
+            var slanted = new Ray(new Vertex(), new Vector(1, 0, 1));
+            slanted.MirrorAbout(atFive);
+            GeometryAssert.Near(0, 0, 10, slanted.Origin);
+            GeometryAssert.Near(Math.Sqrt(0.5), 0, -Math.Sqrt(0.5), slanted.UnitDirection);
+            slanted.ProjectOn(atFive);
+            GeometryAssert.Near(0, 0, 5, slanted.Origin);
+            GeometryAssert.Near(1, 0, 0, slanted.UnitDirection);
+            var low = new Plane(Vector.ZBasis, new Vertex(0, 0, 1));
+            low.MirrorAbout(atFive);
+            GeometryAssert.Near(0, 0, 9, low.Origin);
+            GeometryAssert.Near(0, 0, -1, low.Normal);
+            low.ProjectOn(atFive);
+            GeometryAssert.Near(0, 0, 2, atFive.Normal);
+            low.Move(new Vector(1, 0, 0));
+            GeometryAssert.Near(0, 0, 5, atFive.Origin);
+
+            var frameAt = new CPlane(new Vertex(1, 0, 0), Vector.XBasis, Vector.YBasis);
+            frameAt.Rotate(Vector.ZBasis, degrees90);
+            GeometryAssert.Near(0, 1, 0, frameAt.Origin);
+            GeometryAssert.Near(0, 1, 0, frameAt.XAxis);
+            frameAt.MirrorAbout(new Plane(Vector.YBasis, new Vertex(0, 2, 0)));
+            GeometryAssert.Near(0, 3, 0, frameAt.Origin);
+            GeometryAssert.Near(0, -1, 0, frameAt.XAxis);
+            GeometryAssert.Near(-1, 0, 0, frameAt.YAxis);
+            var tilted = new CPlane(new Vertex(1, 2, 3), Vector.XBasis, new Vector(0, 1, 1));
+            tilted.ProjectOn(atFive);
+            GeometryAssert.Near(1, 2, 5, tilted.Origin);
+            GeometryAssert.Near(1, 0, 0, tilted.XAxis);
+            GeometryAssert.Near(0, 1, 0, tilted.YAxis);
+            GeometryAssert.Near(0, 0, 5, atFive.Origin);
         }
 
         [Fact]
@@ -52,6 +98,8 @@ namespace CORE.Tests.Geometry
             Assert.False(Plane.ZBasis.Equals(Plane.XBasis));
 
             var plane = new Plane(new Vector(0, 0, 3), new Vertex());
+            GeometryAssert.Near(1, 2, -5, plane.MirrorAbout(new Vertex(1, 2, 5)));
+            Assert.Equal(5, plane.DistanceTo(new Vertex(1, 2, 5)), 9);
             plane.Rotate(Vector.XBasis, new AngularUnit("Radian", Math.PI / 2));
             GeometryAssert.Near(0, -1, 0, plane.Normal);
 

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Globalization;
 using CORE.Library.Geometries;
 using CORE.Library.Units;
 using Xunit;
@@ -19,6 +21,7 @@ namespace CORE.Tests.Geometry
             Assert.Equal(11, new Vector(1, 2, 3).DotProduct(new Vector(3, 1, 2)));
             Assert.Equal(90, Vector.XBasis.AngleTo(Vector.YBasis, false).Value, 9);
             Assert.Equal(Math.PI, Vector.XBasis.AngleTo(new Vector(-2, 0, 0), true).Value, 9);
+            Assert.Equal(0, new Vector(1, 1, 1).AngleTo(new Vector(2, 2, 2), false).Value, 9);
 
             var p = new Vertex(1, 0, 0);
             p.Rotate(Vector.ZBasis, new AngularUnit("Degree", 90));
@@ -42,6 +45,8 @@ namespace CORE.Tests.Geometry
             Assert.True(a.Equals(new Vertex(1.05, 2, 3), new Vector(0.1, 0.1, 0.1)));
             Assert.False(a.Equals(new Vertex(1.05, 2, 3)));
             Assert.True(a.Equals((object)new Vertex(1, 2, 3 + 1e-9)));
+            Assert.True(new HashSet<Vertex> { a }.Contains(new Vertex(1, 2, 3 + 1e-9)));
+            Assert.True(new HashSet<Vector> { new Vector(1, 2, 3) }.Contains(new Vector(1, 2, 3)));
         }
 
         [Fact]
@@ -52,8 +57,11 @@ namespace CORE.Tests.Geometry
             Assert.True(new Vector(1, 1, 0).IsParallelTo(new Vector(-2, -2, 0)));
             Assert.True(new Vector(1, 1, 0).IsPerpendicularTo(new Vector(-1, 1, 5)));
             Assert.False(Vector.ZeroVector.IsParallelTo(Vector.XBasis));
-            foreach (var v in new[] { Vector.XBasis, new Vector(-1, 0, 0), new Vector(1, 2, 3), new Vector(-3, -1, 0.5) })
+            foreach (var v in new[] { Vector.XBasis, new Vector(-1, 0, 0), new Vector(1, 2, 3), new Vector(-3, -1, 0.5), new Vector(0, 1, -1) })
+            {
                 Assert.Equal(0, v.DotProduct(v.CreateOrthogonal()), 9);
+                Assert.False(v.CreateOrthogonal().IsZero);
+            }
 
             int events = 0;
             var unit = new Vector(0, 1, 0);
@@ -65,6 +73,21 @@ namespace CORE.Tests.Geometry
             Assert.Equal(new Vector(1, 2, 3), new Vector("1,2,3"));
             Assert.False(Vector.TryParse("1,2", out Vector parsed));
             Assert.True(parsed.IsZero);
+
+            var culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                Assert.Equal(new Vector(1.5, 2, 3), new Vector(new Vector(1.5, 2, 3).ToString()));
+                Assert.True(Vector.TryParse(new Vector(1.5, 2, 3).ToString(), out parsed));
+                GeometryAssert.Near(1.5, 2, 3, parsed);
+                Assert.True(Vertex.TryParse(new Vertex(1.5, 2, 3).ToString(), out Vertex vertex));
+                GeometryAssert.Near(1.5, 2, 3, vertex);
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
         }
 
         [Fact]

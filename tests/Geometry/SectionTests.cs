@@ -70,5 +70,22 @@ namespace CORE.Tests.Geometry
             Assert.Single(angle.SectionProfiles);
             GeometryAssert.Near(-1.25, 2, 0, ((Polyline)angle.SectionProfiles[0][0][0]).Points[4]);
         }
+
+        [Fact]
+        public void ProfileCopiesKeepTheirNamesAndSurfacesCompareWithinTolerance()
+        {
+            var profile = new SectionRectangle(10, 4).SectionProfiles[0];
+            profile.Name = "R10x4";
+            profile.Type = "Rectangle";
+            profile.Catalog = "Metric";
+            var copy = (Profile)profile.Clone();
+            Assert.True(copy.Equals(profile, null));
+            Assert.Equal("Metric", copy.Catalog);
+
+            var surface = new ASurface(new Line(new Vertex(0, 0, 0), new Vertex(1, 0, 0)));
+            var near = new ASurface(new Line(new Vertex(0, 0, 0), new Vertex(1.05, 0, 0)));
+            Assert.True(near.Equals(surface, new Vector(0.1, 0.1, 0.1)));
+            Assert.False(near.Equals(surface, null));
+        }
     }
 }

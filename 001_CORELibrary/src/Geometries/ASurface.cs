@@ -77,8 +77,7 @@ namespace CORE.Library.Geometries
         }
 
         /// <summary>
-        /// Curves are compared in order with their own default Equals, so tolerance is not passed
-        /// on.
+        /// Curves are compared in order, each within the tolerance.
         /// </summary>
         public override bool Equals(AGeometry geometry, Vector tolerance)
         {
@@ -90,7 +89,7 @@ namespace CORE.Library.Geometries
                     return false;
                 for (int i = 0; i < curves.Count; ++i)
                 {
-                    if (!curves[i].Equals(surface.Curves[i]))
+                    if (!curves[i].Equals(surface.Curves[i], tolerance))
                         return false;
                 }
                 return true;

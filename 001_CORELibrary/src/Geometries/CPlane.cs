@@ -148,8 +148,9 @@ namespace CORE.Library.Geometries
 			var xVector = XAxis.Clone() as Vector;
             var yVector = YAxis.Clone() as Vector;
             var zVector = Normal.Clone() as Vector;
-			// Works in order Z, Y, X, moving the point after each step. The point passed in is
-			// moved, so the caller's vertex changes.
+			// Works in order Z, Y, X, moving a copy of the point after each step, so the caller's
+			// vertex stays as it was.
+			point = point.CloneVertex();
 			ret.Z = ProjectAlong(point, zVector);
 			zVector.Normalize();
 			zVector.ScaleBy(ret.Z);
@@ -166,7 +167,7 @@ namespace CORE.Library.Geometries
         {
             var pointOnPlane = Project(point);
             var pointToPointOnPlane = pointOnPlane.VectorTo(point);
-            return pointToPointOnPlane.DotProduct(Normal);
+            return pointToPointOnPlane.DotProduct(Normal.CreateNormalize());
         }
 
 		public double DistanceTo(Vertex point)
@@ -191,8 +192,9 @@ namespace CORE.Library.Geometries
 
 		public override void MirrorAbout(Plane Plane)
 		{
-			// Normal is a temporary here as well; only the origin is reflected.
-			Normal.MirrorAbout(Plane);
+			// The normal follows from the mirrored axes.
+			xAxis.MirrorAbout(Plane);
+			yAxis.MirrorAbout(Plane);
 			origin.MirrorAbout(Plane);
             OnPlaneModified(new PrimativeGeometryEventArgs(this, PrimativeModificationType.Reflection));
 		}
@@ -205,13 +207,17 @@ namespace CORE.Library.Geometries
 
         public override void ProjectOn(Plane Plane)
 		{
-			origin = Plane.Origin;
-			Normal.Normalize();
+			// The origin and axes are projected; y is then set square to x again within the plane.
+			origin.ProjectOn(Plane);
+			xAxis.ProjectOn(Plane);
+			yAxis.ProjectOn(Plane);
+			yAxis = BaseCrossProduct(xAxis, yAxis);
             OnPlaneModified(new PrimativeGeometryEventArgs(this, PrimativeModificationType.Translation));
         }
 
 		public override void Rotate(Vector aboutVector, AngularUnit angle)
 		{
+			origin.Rotate(aboutVector, angle);
 			xAxis.Rotate(aboutVector, angle);
 			yAxis.Rotate(aboutVector, angle);
             OnPlaneModified(new PrimativeGeometryEventArgs(this, PrimativeModificationType.Rotation));

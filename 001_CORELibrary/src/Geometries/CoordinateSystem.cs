@@ -50,8 +50,8 @@ namespace CORE.Library.Geometries
 			NumericalMatrix vert = CreateMultiply(v.CreateColumn4Matrix());
 
 			v.X = vert[0, 0];
-			v.Y = vert[0, 1];
-			v.Z = vert[0, 2];
+			v.Y = vert[1, 0];
+			v.Z = vert[2, 0];
 		}
 
 		public void Transform(Vector v)
@@ -59,8 +59,8 @@ namespace CORE.Library.Geometries
 			NumericalMatrix vert = CreateMultiply(v.CreateColumn4Matrix());
 
 			v.X = vert[0, 0];
-			v.Y = vert[0, 1];
-			v.Z = vert[0, 2];
+			v.Y = vert[1, 0];
+			v.Z = vert[2, 0];
 		}
 	}
 }

@@ -125,8 +125,8 @@ namespace CORE.Library.Geometries
         {
             var pointProjection = Project(point);
             var distanceToPlane = SignedDistanceTo(point);
-            // Steps back from the projection along the normal by the signed distance.
-            return pointProjection - Normal * distanceToPlane;
+            // Steps back from the projection along the unit normal by the signed distance.
+            return pointProjection - Normal.CreateNormalize() * distanceToPlane;
         }
 
         /// <summary>
@@ -160,7 +160,8 @@ namespace CORE.Library.Geometries
         {
             var ret = new Vertex();
             // The alignment vector is used as the local X axis; local Y is the negated alignment x
-            // normal.
+            // normal. A copy of the point is moved, so the caller's vertex stays as it was.
+            point = point.CloneVertex();
             var xVector = alignment;
             var yVector = alignment.CrossProduct(normal);
             yVector.ScaleBy(-1);
@@ -169,7 +170,6 @@ namespace CORE.Library.Geometries
             var zVect = new Vector(normal.X, normal.Y, normal.Z);
             zVect.Normalize();
             zVect.ScaleBy(ret.Z);
-            // The point passed in is moved in place during the Z and Y steps.
             point.Move(zVect);
 
             ret.Y = ProjectAlong(point, yVector);
@@ -187,7 +187,7 @@ namespace CORE.Library.Geometries
         {
             var pointOnPlane = Project(point);
             var pointToPointOnPlane = pointOnPlane.VectorTo(point);
-            return pointToPointOnPlane.DotProduct(Normal);
+            return pointToPointOnPlane.DotProduct(Normal.CreateNormalize());
         }
 
         public double DistanceTo(Vertex point)
@@ -225,10 +225,9 @@ namespace CORE.Library.Geometries
 
 		public override void ProjectOn(Plane plane)
 		{
-			// Takes the other plane's normal and origin by reference, so normalizing here also
-			// changes that plane's normal.
-			normal = plane.Normal;
-			origin = plane.Origin;
+			// Takes copies of the other plane's normal and origin, so that plane is left unchanged.
+			normal = plane.Normal.Clone() as Vector;
+			origin = plane.Origin.Clone() as Vertex;
 			normal.Normalize();
             OnPlaneModified(new PrimativeGeometryEventArgs(this, PrimativeModificationType.Translation));
         }

@@ -52,7 +52,7 @@ namespace CORE.Library.Geometries
 
         public override AGeometry Clone()
         {
-			var clone = new Profile();
+			var clone = new Profile { Name = Name, Type = Type, Catalog = Catalog };
 			// Each loop is cloned rather than shared with this profile.
 			foreach (var geom in this)
 				clone.Add(geom.Clone() as Loop);

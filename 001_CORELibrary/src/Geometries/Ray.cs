@@ -150,8 +150,9 @@ namespace CORE.Library.Geometries
 		public override void MirrorAbout(Plane plane)
         {
             origin = plane.MirrorAbout(origin);
-            // Mirrors the direction as a point about the plane, then renormalizes it.
-            unitDirection = (Vector)plane.MirrorAbout((Vertex)unitDirection);
+            // Mirrors the direction as a vector, about the plane's orientation only, then
+            // renormalizes it.
+            unitDirection.MirrorAbout(plane);
             unitDirection.Normalize();
             OnRayModified(new PrimativeGeometryEventArgs(this, PrimativeModificationType.Reflection));
         }
@@ -172,6 +173,7 @@ namespace CORE.Library.Geometries
 
 		public override void Rotate(Vector aboutVector, AngularUnit angle)
 		{
+			origin.Rotate(aboutVector, angle);
 			unitDirection.Rotate(aboutVector, angle);
 			unitDirection.Normalize();
             OnRayModified(new PrimativeGeometryEventArgs(this, PrimativeModificationType.Rotation));

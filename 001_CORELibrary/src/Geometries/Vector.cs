@@ -1,6 +1,7 @@
 using CORE.Library.Numerics;
 using CORE.Library.Units;
 using System;
+using System.Globalization;
 using System.Xml.Serialization;
 
 namespace CORE.Library.Geometries
@@ -90,12 +91,12 @@ namespace CORE.Library.Geometries
         public Vector(string data)
         {
             // Throws when fewer than three comma-separated parts are present or a part is not a
-            // number; extra parts are ignored. Parsing follows the current culture, so a culture
-            // using ',' as decimal separator splits "1,5" wrongly.
+            // number; extra parts are ignored. Parts are read in the invariant culture, as
+            // ToString writes them.
             string[] components = data.Split(new char[] { ',' });
-            x = double.Parse(components[0]);
-            y = double.Parse(components[1]);
-            z = double.Parse(components[2]);
+            x = double.Parse(components[0], CultureInfo.InvariantCulture);
+            y = double.Parse(components[1], CultureInfo.InvariantCulture);
+            z = double.Parse(components[2], CultureInfo.InvariantCulture);
         }
 
         #endregion Constructors
@@ -281,8 +282,9 @@ namespace CORE.Library.Geometries
             // Picks between two candidate perpendiculars. Both give a zero dot product with the
             // normalized vector, e.g. (z, z, -x-y)·(x, y, z) = 0. The threshold keeps the first
             // candidate away from the zero vector it would become when z and x+y are both near
-            // zero.
-            if (-vectorNormalized.X - vectorNormalized.Y > 0.1)
+            // zero; the second is zero when x and y+z are both near zero, so the first is taken
+            // then.
+            if (-vectorNormalized.X - vectorNormalized.Y > 0.1 || Math.Abs(vectorNormalized.X) + Math.Abs(vectorNormalized.Y + vectorNormalized.Z) < 0.1)
             {
                 return new Vector(
                     vectorNormalized.Z,
@@ -325,7 +327,8 @@ namespace CORE.Library.Geometries
 
         public NumericalMatrix CreateColumn4Matrix()
         {
-            return new NumericalMatrix(4, 1, new double[] { x, y, z, 1.0 });
+            // The trailing 0.0 lets a 4x4 transform turn the vector without moving it.
+            return new NumericalMatrix(4, 1, new double[] { x, y, z, 0.0 });
         }
 
         /// <summary>
@@ -429,9 +432,9 @@ namespace CORE.Library.Geometries
             double thisLength = Magnitude;
             double otherLength = v.Magnitude;
 
-            // Rounding can push the cosine slightly outside [-1,1], which makes Acos return NaN
-            // for nearly parallel vectors. A zero-length vector also gives NaN.
-            angle.Value = angle.Value * Math.Acos(dotProduct / (thisLength * otherLength));
+            // Rounding can push the cosine slightly outside [-1,1], so it is clamped before Acos.
+            // A zero-length vector still gives NaN.
+            angle.Value = angle.Value * Math.Acos(Math.Max(-1.0, Math.Min(1.0, dotProduct / (thisLength * otherLength))));
             return angle;
         }
 
@@ -463,9 +466,9 @@ namespace CORE.Library.Geometries
         /// <param name="plane">plane to mirror about</param>
         public override void MirrorAbout(Plane plane)
         {
-            // The vector is treated as a point for the mirror, so the result depends on where the
-            // plane lies, not just its orientation.
-            Vertex mirroredVertex = plane.MirrorAbout(this.ToVertex());
+            // A vector has no position, so it is mirrored about the parallel plane through the
+            // world origin; only the plane's orientation counts.
+            Vertex mirroredVertex = new Plane(plane.Normal, new Vertex()).MirrorAbout(this.ToVertex());
             x = mirroredVertex.X;
             y = mirroredVertex.Y;
             z = mirroredVertex.Z;
@@ -492,7 +495,8 @@ namespace CORE.Library.Geometries
         /// <param name="plane">plane to project on</param>
         public override void ProjectOn(Plane plane)
         {
-            Vertex projectedVertex = plane.Project(this.ToVertex(), null);
+            // As in MirrorAbout, the parallel plane through the world origin is used.
+            Vertex projectedVertex = new Plane(plane.Normal, new Vertex()).Project(this.ToVertex(), null);
 
             x = projectedVertex.X;
             y = projectedVertex.Y;
@@ -580,17 +584,16 @@ namespace CORE.Library.Geometries
         /// </summary>
         public override int GetHashCode()
         {
-            // This is the base hash rather than one built from the components, so vectors that
-            // compare equal can still hash differently. Dictionary and HashSet lookups by value
-            // are not reliable.
-            return base.GetHashCode();
+            // Equals compares each component within a tolerance, so no hash built from the
+            // components can agree with it: all vectors share one hash.
+            return 0;
         }
 
         public override string ToString()
         {
-            // Output follows the current culture. TryParse reads it back only when the decimal
-            // separator is not ','.
-            return string.Format("{0},{1},{2}", x, y, z);
+            // Written in the invariant culture, so the string constructor and TryParse read it
+            // back under any culture.
+            return string.Format(CultureInfo.InvariantCulture, "{0},{1},{2}", x, y, z);
         }
 
         /// <summary>
@@ -605,7 +608,7 @@ namespace CORE.Library.Geometries
             double parsedX, parsedY, parsedZ;
 
             // Requires exactly three parts, unlike the string constructor, which accepts more.
-            if (components.Length == 3 && double.TryParse(components[0], out parsedX) && double.TryParse(components[1], out parsedY) && double.TryParse(components[2], out parsedZ))
+            if (components.Length == 3 && double.TryParse(components[0], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out parsedX) && double.TryParse(components[1], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out parsedY) && double.TryParse(components[2], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out parsedZ))
             {
                 vector = new Vector(parsedX, parsedY, parsedZ);
                 return true;
@@ -725,11 +728,11 @@ namespace CORE.Library.Geometries
             if (components.Length == 3)
             {
                 double parsedX;
-                double.TryParse(components[0], out parsedX);
+                double.TryParse(components[0], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out parsedX);
                 double parsedY;
-                double.TryParse(components[1], out parsedY);
+                double.TryParse(components[1], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out parsedY);
                 double parsedZ;
-                double.TryParse(components[2], out parsedZ);
+                double.TryParse(components[2], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out parsedZ);
                 return new Vector(parsedX, parsedY, parsedZ);
             }
             return new Vector(0.0, 0.0, 0.0);
@@ -765,7 +768,7 @@ namespace CORE.Library.Geometries
             double lengthB = GetLength(B);
 
             // The factor is 180/π, converting the Acos result from radians to degrees.
-            return Math.Acos(dotProduct / (lengthA * lengthB)) * 57.29577951308232;
+            return Math.Acos(Math.Max(-1.0, Math.Min(1.0, dotProduct / (lengthA * lengthB)))) * 57.29577951308232;
         }
 
         [Obsolete("Use non static CreateNomailze() method of Vector object")]

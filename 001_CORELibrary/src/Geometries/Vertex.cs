@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 
 namespace CORE.Library.Geometries
@@ -52,11 +53,11 @@ namespace CORE.Library.Geometries
 		public Vertex(string data)
 		{
 			// Needs at least three comma-separated parts, and extra parts are ignored. The parse
-			// uses the current culture, so the decimal separator must not be a comma.
+			// uses the invariant culture, as ToString writes it.
 			var split = data.Split(new[] { ',' });
-			x = double.Parse(split[0]);
-			y = double.Parse(split[1]);
-			z = double.Parse(split[2]);
+			x = double.Parse(split[0], CultureInfo.InvariantCulture);
+			y = double.Parse(split[1], CultureInfo.InvariantCulture);
+			z = double.Parse(split[2], CultureInfo.InvariantCulture);
 		}
 
         /// <summary>
@@ -439,7 +440,7 @@ namespace CORE.Library.Geometries
 		public override bool Equals(object obj)
 		{
 			// Exact type match, so subclasses of Vertex never compare equal here.
-			if(obj.GetType() == typeof(Vertex))
+			if(obj != null && obj.GetType() == typeof(Vertex))
 			{
 				var v = (Vertex)obj;
 				// Resolves to the AGeometry overload with a null tolerance, which means DoubleComp
@@ -451,9 +452,9 @@ namespace CORE.Library.Geometries
 
 		public override int GetHashCode()
 		{
-			// Built from the current exact coordinates, so the hash changes whenever the vertex
-			// moves.
-			return string.Format("{0},{1},{2}",X,Y,Z).GetHashCode();
+			// Equals compares each coordinate within a tolerance, so no hash built from the
+			// coordinates can agree with it: all vertices share one hash.
+			return 0;
 		}
 
 		/// <summary>
@@ -463,8 +464,8 @@ namespace CORE.Library.Geometries
 		public override string ToString()
         {
             // Same comma format as the string constructor and TryParse read back, written in the
-            // current culture.
-            return $"{x},{y},{z}";
+            // invariant culture.
+            return FormattableString.Invariant($"{x},{y},{z}");
         }
 
 		/// <summary>
@@ -480,7 +481,7 @@ namespace CORE.Library.Geometries
 			// Exactly three parts are required. On failure the output is the origin, never null.
 			var split = data.Split(new char[] { ',' });
 			double x, y, z;
-			if (split.Length == 3 && double.TryParse(split[0], out x) && double.TryParse(split[1], out y) && double.TryParse(split[2], out z))
+			if (split.Length == 3 && double.TryParse(split[0], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out x) && double.TryParse(split[1], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out y) && double.TryParse(split[2], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out z))
 			{
 				vertex = new Vertex(x, y, z);
 				return true;
@@ -616,9 +617,9 @@ namespace CORE.Library.Geometries
 				double x, y;
 				double z = 0;
 				// double.TryParse sets its output to 0 on failure, so a bad coordinate becomes 0.
-				double.TryParse(split[0], out x);
-				double.TryParse(split[1], out y);
-				double.TryParse(split[2], out z);
+				double.TryParse(split[0], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out x);
+				double.TryParse(split[1], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out y);
+				double.TryParse(split[2], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out z);
 				return new Vertex(x, y, z);
 			}
 			return new Vertex(0, 0, 0);
