@@ -258,7 +258,7 @@ namespace CORE.CFD
             // and the login page becomes the first screen. It has to run after every registration
             // above, because a view model whose dependencies are not yet registered cannot be
             // resolved.
-            IoC.Container.Resolve<ICFDMainViewModel>().CurrentPage = (BaseViewModel)IoC.Container.Resolve<LoginPageViewModel>();
+            IoC.Container.Resolve<ICFDMainViewModel>().CurrentPage = IoC.Container.Resolve<LoginPageViewModel>();
 
             // The control binds to the application-wide view model rather than to the main view
             // model resolved just above.
