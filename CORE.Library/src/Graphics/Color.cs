@@ -82,16 +82,16 @@ namespace CORE.Library.Graphics {
             // The first line computes K = 1 − max/255, and the result is (1 − R/255 − K)/(1 − K).
             // For (204, 102, 0), K is 0.2, so C=0, M=0.5, Y=1. For black this is 0/0, which gives
             // NaN.
-            double Cyan = 1 - Math.Max(Math.Max(color.R, color.G), color.B) / 255d;
-            return (double)(1 - color.R / 255d - Cyan) / (1 - Cyan);
+            double key = 1 - Math.Max(Math.Max(color.R, color.G), color.B) / 255d;
+            return (1 - color.R / 255d - key) / (1 - key);
         }
         public static double GetMagenta(this SC color) {
-            double Cyan = 1 - Math.Max(Math.Max(color.R, color.G), color.B) / 255d;
-            return (double)(1 - color.G / 255d - Cyan) / (1 - Cyan);
+            double key = 1 - Math.Max(Math.Max(color.R, color.G), color.B) / 255d;
+            return (1 - color.G / 255d - key) / (1 - key);
         }
         public static double GetYellow(this SC color) {
-            double Cyan = 1 - Math.Max(Math.Max(color.R, color.G), color.B) / 255d;
-            return (double)(1 - color.B / 255d - Cyan) / (1 - Cyan);
+            double key = 1 - Math.Max(Math.Max(color.R, color.G), color.B) / 255d;
+            return (1 - color.B / 255d - key) / (1 - key);
         }
         public static double GetKey(this SC color) {
             return 1 - Math.Max(Math.Max(color.R, color.G), color.B) / 255d;
