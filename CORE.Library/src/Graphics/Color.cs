@@ -1,6 +1,4 @@
 using System;
-using COLOR = CORE.Library.Graphics.Color;
-using SC = CORE.Library.Graphics.Color;
 
 namespace CORE.Library.Graphics {
     /// <summary>
@@ -72,28 +70,28 @@ namespace CORE.Library.Graphics {
         /// Ignores the receiver and returns a new opaque colour. Values are truncated toward zero.
         /// C=0, M=0.5, Y=1, K=0.2 gives (204, 102, 0).
         /// </summary>
-        public static COLOR FromCMYK(this COLOR color, double C, double M, double Y, double K) {
+        public static Color FromCMYK(this Color color, double C, double M, double Y, double K) {
             int R = (int)(255 * (1 - C) * (1 - K));
             int G = (int)(255 * (1 - M) * (1 - K));
             int B = (int)(255 * (1 - Y) * (1 - K));
-            return new COLOR(R, G, B);
+            return new Color(R, G, B);
         }
-        public static double GetCyan(this SC color) {
+        public static double GetCyan(this Color color) {
             // The first line computes K = 1 − max/255, and the result is (1 − R/255 − K)/(1 − K).
             // For (204, 102, 0), K is 0.2, so C=0, M=0.5, Y=1. For black this is 0/0, which gives
             // NaN.
             double key = 1 - Math.Max(Math.Max(color.R, color.G), color.B) / 255d;
             return (1 - color.R / 255d - key) / (1 - key);
         }
-        public static double GetMagenta(this SC color) {
+        public static double GetMagenta(this Color color) {
             double key = 1 - Math.Max(Math.Max(color.R, color.G), color.B) / 255d;
             return (1 - color.G / 255d - key) / (1 - key);
         }
-        public static double GetYellow(this SC color) {
+        public static double GetYellow(this Color color) {
             double key = 1 - Math.Max(Math.Max(color.R, color.G), color.B) / 255d;
             return (1 - color.B / 255d - key) / (1 - key);
         }
-        public static double GetKey(this SC color) {
+        public static double GetKey(this Color color) {
             return 1 - Math.Max(Math.Max(color.R, color.G), color.B) / 255d;
         }
     }
@@ -104,12 +102,12 @@ namespace CORE.Library.Graphics {
         /// optional '#'. "#1A2B3C" gives (26, 43, 60). Fewer than six digits makes Substring throw
         /// ArgumentOutOfRangeException.
         /// </summary>
-        public static COLOR FromHexadecimal(this COLOR color, string hex) {
+        public static Color FromHexadecimal(this Color color, string hex) {
             if (hex.StartsWith("#")) hex = hex.Remove(0, 1);
             int cR = HexadecimalToDecimal(hex.Substring(0, 2));
             int cG = HexadecimalToDecimal(hex.Substring(2, 2));
             int cB = HexadecimalToDecimal(hex.Substring(4, 2));
-            return new COLOR(cR, cG, cB);
+            return new Color(cR, cG, cB);
         }
         /// <summary>
         /// Upper-casing makes lower-case digits work. '0'–'9' map to 0–9 and 'A'–'F' to 10–15, so
@@ -131,7 +129,7 @@ namespace CORE.Library.Graphics {
         /// <summary>
         /// Upper-case "#RRGGBB" with alpha dropped; (26, 43, 60) gives "#1A2B3C".
         /// </summary>
-        public static string GetHexadecimal(this SC color) {
+        public static string GetHexadecimal(this Color color) {
             string hex_red = color.R.ToString("X2");
             string hex_green = color.G.ToString("X2");
             string hex_blue = color.B.ToString("X2");
