@@ -7,7 +7,7 @@ using SWSOLIDCOLORBRUSH = System.Windows.Media.SolidColorBrush;
 using GLINEAR = CORE.Library.Graphics.GradientLinear;
 using GRADIAL = CORE.Library.Graphics.GradientRadial;
 using SFILLTYPES = CORE.Library.Graphics.Enums.FillTypes;
-using GRADIENTRADIAL = System.Windows.Media.GradientBrush;
+using SWBRUSHGRADIENT = System.Windows.Media.GradientBrush;
 
 namespace CORE.Library.Graphics
 {
@@ -25,8 +25,8 @@ namespace CORE.Library.Graphics
                     // throw InvalidCastException.
                     FillGradient fillGradient = (FillGradient)fill;
                     return (fillGradient.Gradient.GradientType == Enums.GradientTypes.Radial)
-                        ? ((GRADIAL)(Gradient)fillGradient.Gradient).ToMediaBrushRadial()
-                        : ((GLINEAR)(Gradient)fillGradient.Gradient).ToMediaBrushLinear();
+                        ? ((GRADIAL)fillGradient.Gradient).ToMediaBrushRadial()
+                        : ((GLINEAR)fillGradient.Gradient).ToMediaBrushLinear();
                 case SFILLTYPES.Pattern: return fill.Background.ToMediaBrush();
                 default: return fill.Background.ToMediaBrush();
             }
@@ -35,7 +35,7 @@ namespace CORE.Library.Graphics
     
     public static class MediaBrushLinear
     {
-        public static GRADIENTRADIAL ToMediaBrushLinear(this GLINEAR gradient) {
+        public static SWBRUSHGRADIENT ToMediaBrushLinear(this GLINEAR gradient) {
             // MappingMode and SpreadMethod are cast by number, so FillMode and TileMode values
             // must line up with BrushMappingMode and GradientSpreadMethod.
             SWBRUSHLINEAR brush = new SWBRUSHLINEAR(gradient.GetGradientCollection()) {
@@ -63,7 +63,7 @@ namespace CORE.Library.Graphics
         /// <summary>
         /// Location becomes GradientOrigin and Focus becomes Center; the radii are used as given.
         /// </summary>
-        public static GRADIENTRADIAL ToMediaBrushRadial(this GradientRadial gradient) {
+        public static SWBRUSHGRADIENT ToMediaBrushRadial(this GradientRadial gradient) {
             return new SWBRUSHRADIAL(gradient.GetGradientCollection()) {
                 MappingMode = (System.Windows.Media.BrushMappingMode)gradient.FillMode,
                 SpreadMethod = (System.Windows.Media.GradientSpreadMethod)gradient.TileMode,
@@ -76,7 +76,7 @@ namespace CORE.Library.Graphics
         /// <summary>
         /// Throws InvalidCastException for any Gradient that is not a GradientRadial.
         /// </summary>
-        public static GRADIENTRADIAL ToRadialMediaBrush(this Gradient gradient) { return ((GradientRadial)gradient).ToMediaBrushRadial(); }
+        public static SWBRUSHGRADIENT ToRadialMediaBrush(this Gradient gradient) { return ((GradientRadial)gradient).ToMediaBrushRadial(); }
     }
     public static class MediaStopCollection
     {
