@@ -1,5 +1,5 @@
 using System;
-using SOLIDFILL = CORE.Library.Graphics.Enums.FillTypes;
+using SFILLTYPES = CORE.Library.Graphics.Enums.FillTypes;
 
 namespace CORE.Library.Graphics {
     /// <summary>
@@ -29,12 +29,12 @@ namespace CORE.Library.Graphics {
     /// </summary>
     [Serializable]
     public class FillBitmap : FillPattern {
-        public FillBitmap() : base() { FillType = SOLIDFILL.Bitmap; }
-        public FillBitmap(FillBitmap fillBitmap) : base(fillBitmap) { FillType = SOLIDFILL.Bitmap; }
+        public FillBitmap() : base() { FillType = SFILLTYPES.Bitmap; }
+        public FillBitmap(FillBitmap fillBitmap) : base(fillBitmap) { FillType = SFILLTYPES.Bitmap; }
         /// <summary>
         /// Keeps ID, Name and Background from any fill, then forces FillType to Bitmap.
         /// </summary>
-        public FillBitmap(Fill fill) : base(fill) { FillType = SOLIDFILL.Bitmap; }
+        public FillBitmap(Fill fill) : base(fill) { FillType = SFILLTYPES.Bitmap; }
     }
     [Serializable]
     public class FillGradient : FillPattern {
@@ -45,24 +45,24 @@ namespace CORE.Library.Graphics {
         /// </summary>
         private Gradient gradient {get; set; } = new Gradient();
 
-        public FillGradient() : base() { FillType = SOLIDFILL.Gradient; }
-        public FillGradient(FillGradient fillGradient) : base(fillGradient) { FillType = SOLIDFILL.Gradient; gradient = fillGradient.gradient; }
+        public FillGradient() : base() { FillType = SFILLTYPES.Gradient; }
+        public FillGradient(FillGradient fillGradient) : base(fillGradient) { FillType = SFILLTYPES.Gradient; gradient = fillGradient.gradient; }
         /// <summary>
         /// The gradient keeps its default new instance.
         /// </summary>
-        public FillGradient(Fill fill) : base(fill) { FillType = SOLIDFILL.Gradient; }
+        public FillGradient(Fill fill) : base(fill) { FillType = SFILLTYPES.Gradient; }
         /// <summary>
         /// The base constructors run implicitly, so Background stays ColorSet.Black.
         /// </summary>
-        public FillGradient(Gradient fillGradient) { FillType = SOLIDFILL.Gradient; gradient = fillGradient; }
+        public FillGradient(Gradient fillGradient) { FillType = SFILLTYPES.Gradient; gradient = fillGradient; }
 
         public Gradient Gradient { get { return gradient; } set { gradient = value; } }
     }
     [Serializable]
     public class FillHatch : FillPattern {
-        public FillHatch() : base() { FillType = SOLIDFILL.Pattern; }
-        public FillHatch(FillHatch fillHatch) : base(fillHatch) { FillType = SOLIDFILL.Pattern; }
-        public FillHatch(Fill fill) : base(fill) { FillType = SOLIDFILL.Pattern; }
+        public FillHatch() : base() { FillType = SFILLTYPES.Pattern; }
+        public FillHatch(FillHatch fillHatch) : base(fillHatch) { FillType = SFILLTYPES.Pattern; }
+        public FillHatch(Fill fill) : base(fill) { FillType = SFILLTYPES.Pattern; }
     }
     [Serializable]
     public class FillPattern : Fill {
@@ -90,8 +90,8 @@ namespace CORE.Library.Graphics {
     }
     [Serializable]
     public class FillSolid : Fill {
-        public FillSolid() : base() { FillType = SOLIDFILL.Solid; }
-        public FillSolid(Color color) { FillType = SOLIDFILL.Solid; Background = color; }
+        public FillSolid() : base() { FillType = SFILLTYPES.Solid; }
+        public FillSolid(Color color) { FillType = SFILLTYPES.Solid; Background = color; }
         /// <summary>
         /// FillType is taken from the source rather than forced to Solid.
         /// </summary>
@@ -99,6 +99,6 @@ namespace CORE.Library.Graphics {
         /// <summary>
         /// Keeps Background from any fill and sets FillType to Solid.
         /// </summary>
-        public FillSolid(Fill fillSolid) : base(fillSolid) { FillType = SOLIDFILL.Solid; }
+        public FillSolid(Fill fillSolid) : base(fillSolid) { FillType = SFILLTYPES.Solid; }
     }
 }
