@@ -22,7 +22,7 @@ namespace CORE.Library.Graphics {
           }
           else {
               double v1, v2;
-              var hue = (double)H / 360;
+              var hue = H / 360;
               // v2 and v1 bound the channel range and average to L; e.g. L 0.25, S 1 gives v2 0.5,
               // v1 0.
               v2 = (l < 0.5) ? (l * (1 + S)) : ((l + S) - (l * S));
@@ -64,56 +64,56 @@ namespace CORE.Library.Graphics {
       /// Hue in degrees, measured from red. Zero saturation, including black, returns 0.
       /// </summary>
       public static double GetHue(this Color color) {
-          double H;
-          double temp = 0;
+          double chroma;
+          double hue = 0;
           var min = Math.Min(Math.Min(color.R, color.G), color.B);
           double S;
           var max = Math.Max(Math.Max(color.R, color.G), color.B);
-          H = max - min;
+          chroma = max - min;
           // Black has max 0, which would otherwise be a division by zero.
           if (max == 0) {
               S = 0;
           }
           else {
-              S = H / max;
+              S = chroma / max;
           }
 
           if (S == 0) {
-              temp = 0;
+              hue = 0;
           }
           else {
               if (color.R == max) {
-                  temp = (color.G - color.B) / H;
+                  hue = (color.G - color.B) / chroma;
               }
               else if (color.G == max) {
-                  temp = 2 + ((color.B - color.R) / H);
+                  hue = 2 + ((color.B - color.R) / chroma);
               }
               else if (color.B == max) {
-                  temp = 4 + ((color.R - color.G) / H);
+                  hue = 4 + ((color.R - color.G) / chroma);
               }
 
-              temp *= 60;
+              hue *= 60;
               // Red-dominant colors with G below B give a negative sector, which is shifted into
               // 0..360.
-              if (temp < 0) {
-                  temp += 360;
+              if (hue < 0) {
+                  hue += 360;
               }
           }
 
-          return temp;
+          return hue;
       }
 
       public static double GetSaturation(this Color color) {
-          double H;
+          double chroma;
           var min = Math.Min(Math.Min(color.R, color.G), color.B);
           double S;
           var max = Math.Max(Math.Max(color.R, color.G), color.B);
-          H = max - min;
+          chroma = max - min;
           if (max == 0) {
               S = 0;
           }
           else {
-              S = H / max;
+              S = chroma / max;
           }
 
           return S;
