@@ -13,15 +13,15 @@ namespace CORE.Library.Datalog
         {
             // SAP and Etabs tool names carry an extra "CSI." segment, e.g. "CORE.CSI.SAP.%".
             string prefix = application == Application.SAP || application == Application.Etabs ? @"CSI." : @"";
-            MySQLClient MySQLClient = new MySQLClient(@"coredev");
+            MySQLClient client = new MySQLClient(@"coredev");
             string query = string.Format(@"SELECT TOOL, COUNT(*) as CTR FROM usagestatistics WHERE TOOL LIKE ""CORE.{1}{0}.%""  GROUP BY TOOL ORDER BY CTR DESC;", application.ToString(), prefix);
-            System.Data.DataTable Popularity = MySQLClient.Query(query);
+            System.Data.DataTable table = client.Query(query);
 
             // Caps max at the row count so the loop never indexes past the result; fewer rows give
             // a shorter list.
-            if (Popularity.Rows.Count < max)
+            if (table.Rows.Count < max)
             {
-                max = Popularity.Rows.Count;
+                max = table.Rows.Count;
             }
 
             List<string> tools = new List<string>();
@@ -29,7 +29,7 @@ namespace CORE.Library.Datalog
             {
                 // First column is the tool name; rows arrive sorted by count descending, so the
                 // list runs most used first.
-                tools.Add(Popularity.Rows[i][0].ToString());
+                tools.Add(table.Rows[i][0].ToString());
             }
 
             return tools;
