@@ -129,10 +129,10 @@ namespace CORE.Library.Datalog
                 // changes the token the server will check.
                 string clean = checkpoint + user + machine + domain + result.ToString() + project.ID + commandName + UTC + elementCounter.ToString() + elapsedTime.ToString() + numberofhits + api;
 
-                string hashString = "{0}?TABLE={10}&TIME={1}&USER={2}&MACHINE={3}&DOMAIN={4}&STATUS={5}&PROJECT={6}&TOOL={7}&UTC={8}&SELECTIONCOUNTER={11}&PROCESSINGTIME={12}&NUMBEROFHITS={13}&TOKEN={9}";
-                hashString = string.Format(hashString, URL, Uri.EscapeDataString(checkpoint), Uri.EscapeDataString(user), Uri.EscapeDataString(machine), Uri.EscapeDataString(domain), result, Uri.EscapeDataString(project.ID), Uri.EscapeDataString(commandName ?? ""), UTC, MD5.GetMd5Hash(clean), Uri.EscapeDataString(table ?? ""), elementCounter.ToString(), elapsedTime.ToString(), Uri.EscapeDataString(numberofhits ?? ""));
+                string requestUrl = "{0}?TABLE={10}&TIME={1}&USER={2}&MACHINE={3}&DOMAIN={4}&STATUS={5}&PROJECT={6}&TOOL={7}&UTC={8}&SELECTIONCOUNTER={11}&PROCESSINGTIME={12}&NUMBEROFHITS={13}&TOKEN={9}";
+                requestUrl = string.Format(requestUrl, URL, Uri.EscapeDataString(checkpoint), Uri.EscapeDataString(user), Uri.EscapeDataString(machine), Uri.EscapeDataString(domain), result, Uri.EscapeDataString(project.ID), Uri.EscapeDataString(commandName ?? ""), UTC, MD5.GetMd5Hash(clean), Uri.EscapeDataString(table ?? ""), elementCounter.ToString(), elapsedTime.ToString(), Uri.EscapeDataString(numberofhits ?? ""));
 
-                return HTTP.Requests.GET(hashString, null);
+                return HTTP.Requests.GET(requestUrl, null);
             }
             return "";
         }
@@ -154,10 +154,10 @@ namespace CORE.Library.Datalog
 
                 string clean = checkpoint + userName + machine + domain + result.ToString() + projectID + toolName + UTC + elementCounter.ToString() + elapsedTime.ToString() + api;
 
-                string hashString = "{0}?TABLE={10}&TIME={1}&USER={2}&MACHINE={3}&DOMAIN={4}&STATUS={5}&PROJECT={6}&TOOL={7}&UTC={8}&SELECTIONCOUNTER={11}&PROCESSINGTIME={12}&NUMBEROFHITS={13}&TOKEN={9}";
-                hashString = string.Format(hashString, URL, Uri.EscapeDataString(checkpoint), Uri.EscapeDataString(userName ?? ""), machine, Uri.EscapeDataString(domain), result, Uri.EscapeDataString(projectID ?? ""), Uri.EscapeDataString(toolName ?? ""), UTC, MD5.GetMd5Hash(clean), Uri.EscapeDataString(table ?? ""), elementCounter.ToString(), elapsedTime.ToString(), numberofhits);
+                string requestUrl = "{0}?TABLE={10}&TIME={1}&USER={2}&MACHINE={3}&DOMAIN={4}&STATUS={5}&PROJECT={6}&TOOL={7}&UTC={8}&SELECTIONCOUNTER={11}&PROCESSINGTIME={12}&NUMBEROFHITS={13}&TOKEN={9}";
+                requestUrl = string.Format(requestUrl, URL, Uri.EscapeDataString(checkpoint), Uri.EscapeDataString(userName ?? ""), machine, Uri.EscapeDataString(domain), result, Uri.EscapeDataString(projectID ?? ""), Uri.EscapeDataString(toolName ?? ""), UTC, MD5.GetMd5Hash(clean), Uri.EscapeDataString(table ?? ""), elementCounter.ToString(), elapsedTime.ToString(), numberofhits);
 
-                return HTTP.Requests.GET(hashString, null);
+                return HTTP.Requests.GET(requestUrl, null);
             }
             return "";
         }
