@@ -145,7 +145,7 @@ namespace CORE.Library.Datalog
                 // Fixed values stand in for status, UTC offset and machine so the token matches
                 // the fields sent; numberofhits is not part of this hash, unlike the other
                 // overload.
-                int result = 1;
+                int result = (int)ReturnStatus.Succeeded;
                 string UTC = "0";
                 string machine = "";
                 string domain = System.Environment.UserDomainName;
