@@ -57,10 +57,10 @@ namespace CORE.Library.Datalog
             t.Start();
         }
 
-        public static void SubmitWithTime(string senderClass, ReturnStatus status, string activeFilepath = "", int numberOfComputedElements = 0, int elapsedTime = 0, string numberOfHits = "")
+        public static void SubmitWithTime(string toolName, ReturnStatus status, string activeFilepath = "", int numberOfComputedElements = 0, int elapsedTime = 0, string numberOfHits = "")
         {
             Task t = new Task(() => {
-                SendGETRequest(hardCodedServerAddress, senderClass, status, activeFilepath, numberOfComputedElements, elapsedTime, "usagestatistics", numberOfHits);
+                SendGETRequest(hardCodedServerAddress, toolName, status, activeFilepath, numberOfComputedElements, elapsedTime, "usagestatistics", numberOfHits);
             });
             t.Start();
         }
