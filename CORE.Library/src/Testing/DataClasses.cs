@@ -25,9 +25,9 @@ namespace CORE.Library.Testing {
         /// Deserialize XML file to TestMethods
         /// </summary>
         public static TestMethods FromFile(string path) {
-            string xmlSerializedPath = File.ReadAllText(path);
+            string xml = File.ReadAllText(path);
             // The XML must match the DataContract members of TestMethods.
-            return (TestMethods)XML.Deserialize(xmlSerializedPath, typeof(TestMethods));
+            return (TestMethods)XML.Deserialize(xml, typeof(TestMethods));
         }
 
         /// <summary>
