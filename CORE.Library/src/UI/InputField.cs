@@ -167,7 +167,7 @@ namespace CORE.Library.UI {
             } else {
                 // The compact form is all digits, feet then two inch digits then two sixteenth
                 // digits, so "50308" is 5 ft 3 in 8/16, which gives 63.5 inches.
-                int isNeg = match.Groups["minus"].Success ? -1 : 1;
+                int sign = match.Groups["minus"].Success ? -1 : 1;
                 double feet = match.Groups["feet"].Success ? Convert.ToDouble(match.Groups["feet"].Value, System.Globalization.CultureInfo.InvariantCulture) : 0.0;
                 int inches = match.Groups["inch"].Success ? Convert.ToInt32(match.Groups["inch"].Value) : 0;
                 int sixteenths = match.Groups["sixt"].Success ? Convert.ToInt32(match.Groups["sixt"].Value) : 0;
@@ -175,7 +175,7 @@ namespace CORE.Library.UI {
                 int denominator = match.Groups["denom"].Success ? Convert.ToInt32(match.Groups["denom"].Value) : 1;
                 // Example: -1' 6 1/2" gives -(12 + 6 + 0.5) = -18.5 inches. A zero denominator
                 // gives infinity rather than throwing.
-                return isNeg * (feet * 12 + inches + sixteenths / 16.0 + numerator / Convert.ToDouble(denominator));
+                return sign * (feet * 12 + inches + sixteenths / 16.0 + numerator / Convert.ToDouble(denominator));
             }
         }
     }
