@@ -330,10 +330,10 @@ namespace CORE.Library.SSO
         // get user profile details
         private void getUserProfile()
         {
-            NameValueCollection result = newAuthForm();
-            result["token"] = token;
+            NameValueCollection form = newAuthForm();
+            form["token"] = token;
 
-            dynamic json = ApiRequest("POST", "json", ssoServer + "/api/users/authenticate/token", result);
+            dynamic json = ApiRequest("POST", "json", ssoServer + "/api/users/authenticate/token", form);
             if (json == null)
             {
                 return; // API didn't work
