@@ -41,8 +41,7 @@ namespace CORE.Library.IO
 
                     for (int i = 0; i < item.Length; i++)
                     {
-                        var x = item[i];
-                        sb.Append(x);
+                        sb.Append(item[i]);
 
                         if (i < item.Length - 1)
                         {
@@ -50,8 +49,7 @@ namespace CORE.Library.IO
                         }
                     }
 
-                    var output = sb.ToString();
-                    file.WriteLine(output);
+                    file.WriteLine(sb.ToString());
 
                     // Could be very alot off calls to the file system so flushing the file stream after
                     // writing a row could be a good idea
