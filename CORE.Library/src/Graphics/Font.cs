@@ -67,9 +67,9 @@ namespace CORE.Library.Graphics {
           this.size = size;
           this.color = fontColor;
           this.justification = justify;
-          // SetJustificaton also derives both alignments from justify; assigning the field alone
+          // SetJustification also derives both alignments from justify; assigning the field alone
           // would leave them at zero.
-          this.SetJustificaton(justify);
+          this.SetJustification(justify);
       }
       public Font(string family, double size, Color fontColor,
           CORE.Library.Graphics.Enums.Justifications justify, bool bold, bool italic, bool underline) {
@@ -77,7 +77,7 @@ namespace CORE.Library.Graphics {
           this.size = size;
           this.color = fontColor;
           this.justification = justify;
-          this.SetJustificaton(justify);
+          this.SetJustification(justify);
           this.isBold = bold;
           this.isItalic = italic;
           this.isUnderlined = underline;
@@ -88,7 +88,7 @@ namespace CORE.Library.Graphics {
       /// vertical is the quotient; e.g. 6 gives horizontal 2, vertical 1. Horizontal values must
       /// stay within 0..3.
       /// </summary>
-      public void SetJustificaton(CORE.Library.Graphics.Enums.Justifications justify) {
+      public void SetJustification(CORE.Library.Graphics.Enums.Justifications justify) {
           this.justification = justify;
           this.horizontalAlignment = (CORE.Library.Graphics.Enums.HorizontalAlignments)((int)justify % 4);
           this.verticalAlignment = (CORE.Library.Graphics.Enums.VerticalAlignments)((int)justify / 4);
