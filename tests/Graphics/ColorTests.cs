@@ -24,8 +24,8 @@ namespace CORE.Tests.Graphics
             Assert.Equal(new[] { 90d, 0.5, 200 / 255d }, new[] { green.GetHue(), green.GetSaturation(), green.GetValue() });
 
             var orange = new Color(200, 100, 50);
-            AssertNear(orange, new Color().FromYUV(orange.GetLuma(), orange.GetChromianceU(), orange.GetChromianceV()));
-            AssertNear(orange, new Color().FromYCbCr(orange.GetLuma() / 255, orange.GetChromianceBlue(), orange.GetChromianceRed()));
+            AssertNear(orange, new Color().FromYUV(orange.GetLuma(), orange.GetChrominanceU(), orange.GetChrominanceV()));
+            AssertNear(orange, new Color().FromYCbCr(orange.GetLuma() / 255, orange.GetChrominanceBlue(), orange.GetChrominanceRed()));
         }
 
         [Fact]

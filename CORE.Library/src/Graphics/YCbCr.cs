@@ -18,14 +18,14 @@ namespace CORE.Library.Graphics {
       /// <summary>
       /// Channels are normalized to 0..1 and the weights sum to zero, so any gray returns 0.
       /// </summary>
-      public static double GetChromianceBlue(this Color color) {
+      public static double GetChrominanceBlue(this Color color) {
           return -0.1687 * (color.R / 255.0) - 0.3313 * (color.G / 255.0) + 0.5000 * (color.B / 255.0);
       }
 
       /// <summary>
       /// Same normalization; the weights sum to zero, so grays return 0.
       /// </summary>
-      public static double GetChromianceRed(this Color color) {
+      public static double GetChrominanceRed(this Color color) {
           return (float)(0.5000 * (color.R / 255.0) - 0.4184 * (color.G / 255.0) - 0.0816 * (color.B / 255.0));
       }
   }

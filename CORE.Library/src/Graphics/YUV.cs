@@ -24,12 +24,12 @@ namespace CORE.Library.Graphics {
       /// <summary>
       /// Weights sum to zero, so any gray maps to exactly 128.
       /// </summary>
-      public static double GetChromianceU(this Color color) {
+      public static double GetChrominanceU(this Color color) {
           return (color.R) * -0.168736 + (color.G) * -0.331264 + (color.B) * 0.5 + 128;
       }
 
 
-      public static double GetChromianceV(this Color color) {
+      public static double GetChrominanceV(this Color color) {
           return (color.R) * 0.5 + (color.G) * -0.418688 + (color.B) * -0.081312 + 128;
       }
   }
