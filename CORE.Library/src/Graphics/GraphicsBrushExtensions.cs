@@ -47,10 +47,10 @@ namespace CORE.Library.Graphics
             double Radians = gradient.Angle / 180 * Math.PI;
             // Rounding to whole percent removes float noise such as sin(π) ≈ 1e-16. With Radians =
             // π/4, 85.36 becomes 0.85.
-            double startX = Convert.ToDouble(Math.Round((50.0 + Math.Sin(Radians) * 50)) / 100);
-            double startY = Convert.ToDouble(Math.Round((50.0 + Math.Cos(Radians) * 50)) / 100);
-            double endX = Convert.ToDouble(Math.Round((50.0 + Math.Sin(Radians + Math.PI) * 50)) / 100);
-            double endY = Convert.ToDouble(Math.Round((50.0 + Math.Cos(Radians + Math.PI) * 50)) / 100);
+            double startX = Math.Round((50.0 + Math.Sin(Radians) * 50)) / 100;
+            double startY = Math.Round((50.0 + Math.Cos(Radians) * 50)) / 100;
+            double endX = Math.Round((50.0 + Math.Sin(Radians + Math.PI) * 50)) / 100;
+            double endY = Math.Round((50.0 + Math.Cos(Radians + Math.PI) * 50)) / 100;
             // These 0–1 points mean a fraction of the bounds only in RelativeToBoundingBox
             // mapping.
             brush.StartPoint = new Point(startX, startY);
