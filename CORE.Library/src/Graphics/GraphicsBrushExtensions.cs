@@ -7,7 +7,7 @@ using SWSOLIDCOLORBRUSH = System.Windows.Media.SolidColorBrush;
 using GLINEAR = CORE.Library.Graphics.GradientLinear;
 using GRADIAL = CORE.Library.Graphics.GradientRadial;
 using SFILLTYPES = CORE.Library.Graphics.Enums.FillTypes;
-using GRADIENTRADIAL = System.Windows.Media.GradientBrush;
+using SWBRUSHGRADIENT = System.Windows.Media.GradientBrush;
 
 namespace CORE.Library.Graphics
 {
@@ -25,8 +25,8 @@ namespace CORE.Library.Graphics
                     // throw InvalidCastException.
                     FillGradient fillGradient = (FillGradient)fill;
                     return (fillGradient.Gradient.GradientType == Enums.GradientTypes.Radial)
-                        ? ((GRADIAL)(Gradient)fillGradient.Gradient).ToMediaBrushRadial()
-                        : ((GLINEAR)(Gradient)fillGradient.Gradient).ToMediaBrushLinear();
+                        ? ((GRADIAL)fillGradient.Gradient).ToMediaBrushRadial()
+                        : ((GLINEAR)fillGradient.Gradient).ToMediaBrushLinear();
                 case SFILLTYPES.Pattern: return fill.Background.ToMediaBrush();
                 default: return fill.Background.ToMediaBrush();
             }
@@ -35,7 +35,7 @@ namespace CORE.Library.Graphics
     
     public static class MediaBrushLinear
     {
-        public static GRADIENTRADIAL ToMediaBrushLinear(this GLINEAR gradient) {
+        public static SWBRUSHGRADIENT ToMediaBrushLinear(this GLINEAR gradient) {
             // MappingMode and SpreadMethod are cast by number, so FillMode and TileMode values
             // must line up with BrushMappingMode and GradientSpreadMethod.
             SWBRUSHLINEAR brush = new SWBRUSHLINEAR(gradient.GetGradientCollection()) {
@@ -47,10 +47,10 @@ namespace CORE.Library.Graphics
             double Radians = gradient.Angle / 180 * Math.PI;
             // Rounding to whole percent removes float noise such as sin(π) ≈ 1e-16. With Radians =
             // π/4, 85.36 becomes 0.85.
-            double startX = Convert.ToDouble(Math.Round((50.0 + Math.Sin(Radians) * 50)) / 100);
-            double startY = Convert.ToDouble(Math.Round((50.0 + Math.Cos(Radians) * 50)) / 100);
-            double endX = Convert.ToDouble(Math.Round((50.0 + Math.Sin(Radians + Math.PI) * 50)) / 100);
-            double endY = Convert.ToDouble(Math.Round((50.0 + Math.Cos(Radians + Math.PI) * 50)) / 100);
+            double startX = Math.Round((50.0 + Math.Sin(Radians) * 50)) / 100;
+            double startY = Math.Round((50.0 + Math.Cos(Radians) * 50)) / 100;
+            double endX = Math.Round((50.0 + Math.Sin(Radians + Math.PI) * 50)) / 100;
+            double endY = Math.Round((50.0 + Math.Cos(Radians + Math.PI) * 50)) / 100;
             // These 0–1 points mean a fraction of the bounds only in RelativeToBoundingBox
             // mapping.
             brush.StartPoint = new Point(startX, startY);
@@ -63,7 +63,7 @@ namespace CORE.Library.Graphics
         /// <summary>
         /// Location becomes GradientOrigin and Focus becomes Center; the radii are used as given.
         /// </summary>
-        public static GRADIENTRADIAL ToMediaBrushRadial(this GradientRadial gradient) {
+        public static SWBRUSHGRADIENT ToMediaBrushRadial(this GradientRadial gradient) {
             return new SWBRUSHRADIAL(gradient.GetGradientCollection()) {
                 MappingMode = (System.Windows.Media.BrushMappingMode)gradient.FillMode,
                 SpreadMethod = (System.Windows.Media.GradientSpreadMethod)gradient.TileMode,
@@ -76,7 +76,7 @@ namespace CORE.Library.Graphics
         /// <summary>
         /// Throws InvalidCastException for any Gradient that is not a GradientRadial.
         /// </summary>
-        public static GRADIENTRADIAL ToRadialMediaBrush(this Gradient gradient) { return ((GradientRadial)gradient).ToMediaBrushRadial(); }
+        public static SWBRUSHGRADIENT ToRadialMediaBrush(this Gradient gradient) { return ((GradientRadial)gradient).ToMediaBrushRadial(); }
     }
     public static class MediaStopCollection
     {
