@@ -15,7 +15,7 @@ namespace CORE.Library.KernelUnits
         /// the unit id.
         /// </summary>
         public Density(double value, Unit.DensityUnit unitType = Unit.DensityUnit.pci)
-            : base(value, (int) unitType, 1203)
+            : base(value, (int) unitType, (int) DefaultUnit)
         {
         }
 

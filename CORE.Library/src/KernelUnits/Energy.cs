@@ -13,7 +13,7 @@ namespace CORE.Library.KernelUnits
         /// The third base argument is a fixed class-specific value handed to Unit.
         /// </summary>
         public Energy(double value, Unit.EnergyUnit unitType = Unit.EnergyUnit.J)
-            : base(value, (int) unitType, 600)
+            : base(value, (int) unitType, (int) DefaultUnit)
         {
         }
 

@@ -12,7 +12,7 @@ namespace CORE.Library.KernelUnits
         /// <summary>
         /// The third base argument is a fixed class-specific value handed to Unit.
         /// </summary>
-        public Force(double value, Unit.ForceUnit unitType = Unit.ForceUnit.k) : base(value, (int)unitType, 206) { }
+        public Force(double value, Unit.ForceUnit unitType = Unit.ForceUnit.k) : base(value, (int)unitType, (int)DefaultUnit) { }
 
         public double As(Unit.ForceUnit unitType)
         {

@@ -12,7 +12,7 @@ namespace CORE.Library.KernelUnits
         /// The third base argument is a fixed class-specific value handed to Unit.
         /// </summary>
         public ForcePerLength(double value, Unit.ForcePerLengthUnit unitType = Unit.ForcePerLengthUnit.plf)
-            : base(value, (int) unitType, 1602)
+            : base(value, (int) unitType, (int) DefaultUnit)
         {
         }
 

@@ -14,7 +14,7 @@ namespace CORE.Library.KernelUnits
         /// The third base argument is a fixed class-specific value handed to Unit.
         /// </summary>
         public Frequency(double value, Unit.FrequencyUnit unitType = Unit.FrequencyUnit.Hz)
-            : base(value, (int) unitType, 1900)
+            : base(value, (int) unitType, (int) DefaultUnit)
         {
         }
 

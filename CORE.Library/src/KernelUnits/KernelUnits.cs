@@ -18,7 +18,7 @@ namespace CORE.Library.KernelUnits
         /// unit takes no conversion.
         /// </summary>
         public Length(double value, LengthUnit unitType = LengthUnit.inch)
-            : base(value, (int)unitType, 105) { }
+            : base(value, (int)unitType, (int)DefaultUnit) { }
 
         public String ToString(LengthUnit unitType)
         {
@@ -266,7 +266,7 @@ namespace CORE.Library.KernelUnits
         public const Length3Unit DefaultUnit = Length3Unit.in3;
 
         public Length3(double value, Length3Unit unitType = Length3Unit.in3)
-            : base(value, (int)unitType, 503) { }
+            : base(value, (int)unitType, (int)DefaultUnit) { }
 
         public String ToString(Length3Unit unitType)
         {
@@ -426,7 +426,7 @@ namespace CORE.Library.KernelUnits
         public const Length4Unit DefaultUnit = Length4Unit.in4;
 
         public Length4(double value, Length4Unit unitType = Length4Unit.in4)
-            : base(value, (int)unitType, 1301) { }
+            : base(value, (int)unitType, (int)DefaultUnit) { }
 
         public String ToString(Length4Unit unitType)
         {
@@ -580,7 +580,7 @@ namespace CORE.Library.KernelUnits
         public const Length6Unit DefaultUnit = Length6Unit.in6;
 
         public Length6(double value, Length6Unit unitType = Length6Unit.in6)
-            : base(value, (int)unitType, 1401) { }
+            : base(value, (int)unitType, (int)DefaultUnit) { }
 
         public String ToString(Length6Unit unitType)
         {
@@ -633,7 +633,7 @@ namespace CORE.Library.KernelUnits
         public const MassUnit DefaultUnit = MassUnit.lb;
 
         public Mass(double value, MassUnit unitType = MassUnit.lb)
-            : base(value, (int)unitType, 703) { }
+            : base(value, (int)unitType, (int)DefaultUnit) { }
 
         public String ToString(MassUnit unitType)
         {
@@ -764,7 +764,7 @@ namespace CORE.Library.KernelUnits
         public const MomentUnit DefaultUnit = MomentUnit.kxft;
 
         public Moment(double value, MomentUnit unitType = MomentUnit.kxft)
-            : base(value, (int)unitType, 305) { }
+            : base(value, (int)unitType, (int)DefaultUnit) { }
 
         public String ToString(MomentUnit unitType)
         {
@@ -935,7 +935,7 @@ namespace CORE.Library.KernelUnits
         public const PressureUnit DefaultUnit = PressureUnit.psf;
 
         public Pressure(double value, PressureUnit unitType = PressureUnit.psf)
-            : base(value, (int)unitType, 3012) { }
+            : base(value, (int)unitType, (int)DefaultUnit) { }
 
         public String ToString(PressureUnit unitType)
         {
@@ -1086,7 +1086,7 @@ namespace CORE.Library.KernelUnits
         public const StressUnit DefaultUnit = StressUnit.ksi;
 
         public Stress(double value, StressUnit unitType = StressUnit.ksi)
-            : base(value, (int)unitType, 1011) { }
+            : base(value, (int)unitType, (int)DefaultUnit) { }
 
         public String ToString(StressUnit unitType)
         {

@@ -9,7 +9,7 @@ namespace CORE.Library.KernelUnits
 	public class Stress2 :Unit
     {
         public const Unit.Stress2Unit DefaultUnit = Unit.Stress2Unit.ksiSquared;
-        public Stress2(double value, Unit.Stress2Unit unitType = Unit.Stress2Unit.ksiSquared) : base(value, (int)unitType, 1811) { }
+        public Stress2(double value, Unit.Stress2Unit unitType = Unit.Stress2Unit.ksiSquared) : base(value, (int)unitType, (int)DefaultUnit) { }
 
         public string ToString(Unit.Stress2Unit unitType)
         {

@@ -10,7 +10,7 @@ namespace CORE.Library.KernelUnits
     public class Temperature : Unit
     {
         public const Unit.TemperatureUnit DefaultUnit = Unit.TemperatureUnit.F;
-        public Temperature(double value, Unit.TemperatureUnit unitType = Unit.TemperatureUnit.F) : base(value, (int)unitType, 801) { }
+        public Temperature(double value, Unit.TemperatureUnit unitType = Unit.TemperatureUnit.F) : base(value, (int)unitType, (int)DefaultUnit) { }
 
         public string ToString(Unit.TemperatureUnit unitType)
         {

@@ -13,7 +13,7 @@ namespace CORE.Library.KernelUnits
         /// The default unit id 1700 must stay equal to (int)TimeUnit.ms; TypeEquals compares these
         /// ids, so a mismatch would make times incomparable with each other.
         /// </summary>
-        public Time(double value, Unit.TimeUnit unitType = Unit.TimeUnit.ms) : base(value, (int)unitType, 1700) { }
+        public Time(double value, Unit.TimeUnit unitType = Unit.TimeUnit.ms) : base(value, (int)unitType, (int)DefaultUnit) { }
 
         public string ToString(Unit.TimeUnit unitType)
         {

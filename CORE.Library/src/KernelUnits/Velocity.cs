@@ -9,7 +9,7 @@ namespace CORE.Library.KernelUnits
         /// <summary>
         /// The default unit id 3100 must stay equal to (int)VelocityUnit.mph.
         /// </summary>
-        public Velocity(double value, Unit.VelocityUnit unitType = Unit.VelocityUnit.mph) : base(value, (int)unitType, 3100) { }
+        public Velocity(double value, Unit.VelocityUnit unitType = Unit.VelocityUnit.mph) : base(value, (int)unitType, (int)DefaultUnit) { }
 
         public string ToString(Unit.VelocityUnit unitType)
         {
