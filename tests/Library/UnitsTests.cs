@@ -17,7 +17,7 @@ namespace CORE.Tests.Library
             Assert.Equal(12, Convert.Moment(1, MomentUnits.KipFeet, MomentUnits.KipInches), 5);
             Assert.Equal(145, Convert.Stress(1, StressUnits.Megapascal, StressUnits.PoundPerSquareInch), 9);
             Assert.Equal(90, Convert.Angle(System.Math.PI / 2, AngularUnits.Radian, AngularUnits.Degree), 9);
-            Assert.Equal(1000, Convert.VolumeOrSectionModulus(1, VolumeOrSectionModulusUnits.CubicCentimeter, VolumeOrSectionModulusUnits.CubicMillieter), 9);
+            Assert.Equal(1000, Convert.VolumeOrSectionModulus(1, VolumeOrSectionModulusUnits.CubicCentimeter, VolumeOrSectionModulusUnits.CubicMillimeter), 9);
             Assert.Equal(0.0254, ConversionFactors.InchesToMeters, 12);
             Assert.Equal(100, ConversionFactors.FahrenheitToCelsius(212), 9);
             Assert.Equal("1.5 KB", Convert.GetDataSizeHumanReadable(1536));

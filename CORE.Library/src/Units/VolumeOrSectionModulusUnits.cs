@@ -12,7 +12,7 @@ namespace CORE.Library.Units
         /// <summary>
         /// 1 cm³ = 1000 mm³.
         /// </summary>
-        public static readonly VolumeOrSectionModulusUnit CubicMillieter = new VolumeOrSectionModulusUnit("CubicMillimeter", 1000);
+        public static readonly VolumeOrSectionModulusUnit CubicMillimeter = new VolumeOrSectionModulusUnit("CubicMillimeter", 1000);
         public static readonly VolumeOrSectionModulusUnit CubicCentimeter = new VolumeOrSectionModulusUnit("CubicCentimeter", 1);
         public static readonly VolumeOrSectionModulusUnit CubicMeter = new VolumeOrSectionModulusUnit("CubicMeter", 0.000001);
         public static readonly VolumeOrSectionModulusUnit CubicInch = new VolumeOrSectionModulusUnit("CubicInch", 0.06102432015888);
