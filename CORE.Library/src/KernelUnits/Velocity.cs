@@ -25,11 +25,11 @@ namespace CORE.Library.KernelUnits
         /// <summary>
         /// Every operator returns mph.
         /// </summary>
-        public static Velocity operator *(Velocity T, double scalar) { return new Velocity(T.AsDefaultUnitType * scalar, Unit.VelocityUnit.mph); }
-        public static Velocity operator *(double scalar, Velocity T) { return new Velocity(T.AsDefaultUnitType * scalar, Unit.VelocityUnit.mph); }
-        public static Velocity operator /(Velocity T, double scalar) { return new Velocity(T.AsDefaultUnitType / scalar, Unit.VelocityUnit.mph); }
-        public static Velocity operator +(Velocity T1, Velocity T2) { return new Velocity(T1.AsDefaultUnitType + T2.AsDefaultUnitType, Unit.VelocityUnit.mph); }
-        public static Velocity operator -(Velocity T1, Velocity T2) { return new Velocity(T1.AsDefaultUnitType - T2.AsDefaultUnitType, Unit.VelocityUnit.mph); }
+        public static Velocity operator *(Velocity v, double scalar) { return new Velocity(v.AsDefaultUnitType * scalar, Unit.VelocityUnit.mph); }
+        public static Velocity operator *(double scalar, Velocity v) { return new Velocity(v.AsDefaultUnitType * scalar, Unit.VelocityUnit.mph); }
+        public static Velocity operator /(Velocity v, double scalar) { return new Velocity(v.AsDefaultUnitType / scalar, Unit.VelocityUnit.mph); }
+        public static Velocity operator +(Velocity v1, Velocity v2) { return new Velocity(v1.AsDefaultUnitType + v2.AsDefaultUnitType, Unit.VelocityUnit.mph); }
+        public static Velocity operator -(Velocity v1, Velocity v2) { return new Velocity(v1.AsDefaultUnitType - v2.AsDefaultUnitType, Unit.VelocityUnit.mph); }
 
         public static Velocity MaxValue { get { return new Velocity(Double.MaxValue, Unit.VelocityUnit.mph); } }
         public static Velocity MinValue { get { return new Velocity(Double.MinValue, Unit.VelocityUnit.mph); } }
