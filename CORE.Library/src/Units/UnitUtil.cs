@@ -160,21 +160,21 @@ namespace CORE.Library.Units
                 {
                     var valSplits = val.Split(" ".ToCharArray());
                     string[] ratioSplits;
-                    double result;
+                    double wholeInches;
                     if (1 == valSplits.Length)
                     {
-                        result = 0;
+                        wholeInches = 0;
                         ratioSplits = valSplits[0].Split("/".ToCharArray());
                     }
                     else
                     {
-                        result = double.Parse(valSplits[0]);
+                        wholeInches = double.Parse(valSplits[0]);
                         ratioSplits = valSplits[1].Split("/".ToCharArray());
                     }
                     var numerator = double.Parse(ratioSplits[0]);
                     var denominator = double.Parse(ratioSplits[1]);
                     // A zero denominator gives infinity and does not throw.
-                    return (result + (numerator / denominator)) * ConversionFactors.InchesToFeet;
+                    return (wholeInches + (numerator / denominator)) * ConversionFactors.InchesToFeet;
                 }
                 else
                 {
