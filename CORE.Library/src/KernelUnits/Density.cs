@@ -11,8 +11,8 @@ namespace CORE.Library.KernelUnits
         public const Unit.DensityUnit DefaultUnit = Unit.DensityUnit.pci;
 
         /// <summary>
-        /// The third base argument is passed as-is to Unit and is specific to this class; it is not
-        /// the unit id.
+        /// The third base argument is the default unit id (pci), in which Unit works out
+        /// AsDefaultUnitType and comparisons.
         /// </summary>
         public Density(double value, Unit.DensityUnit unitType = Unit.DensityUnit.pci)
             : base(value, (int) unitType, (int) DefaultUnit)
