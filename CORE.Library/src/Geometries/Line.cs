@@ -44,7 +44,7 @@ namespace CORE.Library.Geometries
         {
             get
             {
-                return (Vector)(End - Start);
+                return End - Start;
             }
         }
 
@@ -222,12 +222,12 @@ namespace CORE.Library.Geometries
                         ClosestPointData d2 = line.ClosestPoint(intersection);
                         if (d2.IsInDomain && d2.Distance <= tolerance)
                         {
-                            return (Vector)intersection;
+                            return intersection;
                         }
                     }
                     else
                     {
-                        return (Vector)intersection;
+                        return intersection;
                     }
                 }
             }
@@ -278,7 +278,7 @@ namespace CORE.Library.Geometries
                     ((line.Start.IsLeftOfLine(this)) < 0.0 && (line.End.IsLeftOfLine(this)) > 0.0)
                     )
                 {
-                    return (Vertex)Intersection(line, tolerance);
+                    return Intersection(line, tolerance);
                 }
             }
 
@@ -339,7 +339,7 @@ namespace CORE.Library.Geometries
             double magnitude2 = dir2.Magnitude;
 
             //get the angle between two lines
-            double angle1 = (double)dir1.AngleTo(dir2, false).Value;
+            double angle1 = dir1.AngleTo(dir2, false).Value;
 
             //if the two lines is angled at either 0 or 180 degrees
             if (angle1 == 0 || angle1 == 180)
@@ -365,7 +365,7 @@ namespace CORE.Library.Geometries
             }
 
             Vector sidev1 = new Vector(L1.Start.X - L2.Start.X, L1.Start.Y - L2.Start.Y, L1.Start.Z - L2.Start.Z);
-            double angle2 = (double)dir1.AngleTo(sidev1, false).Value;
+            double angle2 = dir1.AngleTo(sidev1, false).Value;
             double magnitude3 = sidev1.Magnitude;
 
             //get the vector between the end point of the first line and the start point of the second line
@@ -385,7 +385,7 @@ namespace CORE.Library.Geometries
 
             //get the vector between the first point of the first line and the end point of the second line
             Vector sidev3 = new Vector(L1.Start.X - L2.End.X, L1.Start.Y - L2.End.Y, L1.Start.Z - L2.End.Z);
-            double angle3 = (double)dir1.AngleTo(sidev3, false).Value;
+            double angle3 = dir1.AngleTo(sidev3, false).Value;
             double magnitude5 = sidev3.Magnitude;
 
             //get the vector between the end point of the first line and the end point of the second line

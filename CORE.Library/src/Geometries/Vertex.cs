@@ -198,7 +198,7 @@ namespace CORE.Library.Geometries
 		public Vector VectorTo(Vertex v)
         {
             // v - this, so the vector points from this vertex to v.
-            return (Vector)(v - this);
+            return v - this;
         }
 
 		/// <summary>

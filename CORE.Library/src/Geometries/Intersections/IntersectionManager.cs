@@ -24,7 +24,7 @@ namespace CORE.Library.Geometries.Intersections
         /// </summary>
         public Line ExtendLine(Vertex anchorPoint, Vertex pointToMove, double extensionDistance)
         {
-            Vector normalVectorAlongLine = (Vector)(pointToMove - anchorPoint);
+            Vector normalVectorAlongLine = pointToMove - anchorPoint;
 
             normalVectorAlongLine.Normalize();
 
