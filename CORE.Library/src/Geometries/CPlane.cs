@@ -123,11 +123,11 @@ namespace CORE.Library.Geometries
         {
             if (projectionDirection == null)
                 projectionDirection = Normal;
-            var point2 = Normal.DotProduct((Vector)point) - Normal.DotProduct(origin.ToVector());
+            var numerator = Normal.DotProduct(point) - Normal.DotProduct(origin.ToVector());
             var normalProjection = Normal.DotProduct(projectionDirection);
             // A projection direction parallel to the plane makes normalProjection zero, giving an
             // infinite or NaN scale.
-            var scale = point2 / normalProjection;
+            var scale = numerator / normalProjection;
             var projection = projectionDirection * scale;
             return point - projection;
         }

@@ -139,11 +139,11 @@ namespace CORE.Library.Geometries
         {
             if (projectionDirection == null)
                 projectionDirection = Normal;
-            var point2 = normal.DotProduct((Vector)point) + DistanceFromOrigin();
+            var numerator = normal.DotProduct(point) + DistanceFromOrigin();
             var normalProjection = normal.DotProduct(projectionDirection);
             // Dividing by normal·direction means a direction lying in the plane gives a zero
             // divisor.
-            var scale = point2 / normalProjection;
+            var scale = numerator / normalProjection;
             var projection = projectionDirection * scale;
             return point - projection;
         }
