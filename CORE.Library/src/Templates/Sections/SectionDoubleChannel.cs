@@ -335,14 +335,14 @@ namespace CORE.Library.Templates.Sections
 
 		public void BuildProfile()
 		{
-			Circle C1 = new Circle(new Vertex(0, -this.OverallRadius, 0) as Vertex, new Vertex(0, this.OverallRadius, 0) as Vertex, new Vertex(this.OverallRadius, 0, 0) as Vertex);
-			Circle C2 = new Circle(new Vertex(0, -(this.OverallRadius - this.WallThickness), 0) as Vertex, new Vertex(0, (this.OverallRadius - this.WallThickness), 0) as Vertex, new Vertex((this.OverallRadius - this.WallThickness), 0, 0) as Vertex);
+			Circle C1 = new Circle(new Vertex(0, -this.OverallRadius, 0), new Vertex(0, this.OverallRadius, 0), new Vertex(this.OverallRadius, 0, 0));
+			Circle C2 = new Circle(new Vertex(0, -(this.OverallRadius - this.WallThickness), 0), new Vertex(0, (this.OverallRadius - this.WallThickness), 0), new Vertex((this.OverallRadius - this.WallThickness), 0, 0));
 
 			List<ACurve> curve1 = new List<ACurve>();
-			curve1.Add(C1 as ACurve);
+			curve1.Add(C1);
 			
 			List<ACurve> curve2 = new List<ACurve>();
-			curve2.Add(C2 as ACurve);
+			curve2.Add(C2);
 
 			// Clearing keeps exactly one profile, so that index 0 in the next lines is that
 			// profile.
