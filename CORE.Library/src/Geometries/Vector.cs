@@ -768,7 +768,7 @@ namespace CORE.Library.Geometries
             double lengthB = GetLength(B);
 
             // The factor is 180/π, converting the Acos result from radians to degrees.
-            return Math.Acos(Math.Max(-1.0, Math.Min(1.0, dotProduct / (lengthA * lengthB)))) * 57.29577951308232;
+            return Math.Acos(Math.Max(-1.0, Math.Min(1.0, dotProduct / (lengthA * lengthB)))) * ConversionFactors.RadiansToDegrees;
         }
 
         [Obsolete("Use non static CreateNomailze() method of Vector object")]
