@@ -65,9 +65,7 @@ namespace CORE.Library.Geometries
             if (normalized == false) { param = NormalizeParam(param); }
 
             Vector aux = Start.VectorTo(End) * param;
-            Vertex pt = new Vertex(aux.X, aux.Y, aux.Z) + Start;
-
-            return pt;
+            return new Vertex(aux.X, aux.Y, aux.Z) + Start;
         }
 
         /// <summary>
@@ -431,7 +429,7 @@ namespace CORE.Library.Geometries
         /// <param name="data"></param>
         /// <returns></returns>
         [Obsolete("Either use bool TryParse(string data, out Line vector) or the Line constructor taking a string if you are really sure of your string")]
-        public new static Line TryParse(string data)
+        public static Line TryParse(string data)
         {
             string[] dataValues = data.Split('/');
             if (dataValues.Length == 2)

@@ -33,9 +33,7 @@ namespace CORE.Library.Geometries.Intersections
         /// </summary>
         public bool LineLine(Line line0, Line line1, out double a, out double b)
         {
-            bool hasIntersection = LineLine(line0, line1, out a, out b, AbsoluteTolerance, false);
-
-            return hasIntersection;
+            return LineLine(line0, line1, out a, out b, AbsoluteTolerance, false);
         }
 
         /// <summary>
@@ -43,9 +41,7 @@ namespace CORE.Library.Geometries.Intersections
         /// </summary>
         public bool LineLine(Line lLine0, Line lLine1, out Vertex oCentralVertex)
         {
-            bool result = LineLine(lLine0, lLine1, out oCentralVertex, AbsoluteTolerance, false);
-
-            return result;
+            return LineLine(lLine0, lLine1, out oCentralVertex, AbsoluteTolerance, false);
 
         }
 
@@ -55,15 +51,15 @@ namespace CORE.Library.Geometries.Intersections
         /// </summary>
         public bool LineLine(Line lLine0, Line lLine1, out Vertex oCentralVertex, double dTolerance, bool bFiniteSegmentsOnly)
         {
-            double a1, b1;
-            bool hasIntersection = LineLine(lLine0, lLine1, out a1, out b1, dTolerance, bFiniteSegmentsOnly);
+            double t0, t1;
+            bool hasIntersection = LineLine(lLine0, lLine1, out t0, out t1, dTolerance, bFiniteSegmentsOnly);
 
             Vertex lvertex0;
             Vertex lvertex1;
             
             // Parameters are already clipped to each domain, so both points lie on the segments.
-            lvertex0 = lLine0.Evaluate(a1, true);
-            lvertex1 = lLine1.Evaluate(b1, true);
+            lvertex0 = lLine0.Evaluate(t0, true);
+            lvertex1 = lLine1.Evaluate(t1, true);
 
             // Midpoint of the two closest points, returned even when the result is false.
             oCentralVertex = (lvertex0 + lvertex1) / 2;
