@@ -233,20 +233,20 @@ namespace CORE.Library.Geometries
             return null;
         }
 
-        public bool Intersection(Line line, double tolerance,out double pointA, out double pointB, bool strict)
+        public bool Intersection(Line line, double tolerance,out double parameterA, out double parameterB, bool strict)
         {
             // Both stay -1 when false is returned.
-            pointA = pointB = -1;
+            parameterA = parameterB = -1;
             Vector intersection = Intersection(line, tolerance, strict);
             if (intersection == null) { return false; }
 
             Vertex tempIntersection = intersection.ToVertex();
 
             ClosestPointData lineAData = ClosestPoint(tempIntersection);
-            pointA = lineAData.Parameter;
+            parameterA = lineAData.Parameter;
 
             ClosestPointData lineBData = line.ClosestPoint(tempIntersection);
-            pointB = lineBData.Parameter;
+            parameterB = lineBData.Parameter;
 
             return true;
         }
