@@ -104,12 +104,12 @@ namespace CORE.Library.Geometries
             // Every vertex of the other polyline must test inside; an undecided result (null),
             // such as a point on the boundary, counts as outside.
             bool isInside = true;
-            foreach (Vertex tC in otherPLine.Points)
+            foreach (Vertex vertex in otherPLine.Points)
             {
-                bool? bad = tC.IsInClosedPolyline(this);
-                if (bad != null)
+                bool? inside = vertex.IsInClosedPolyline(this);
+                if (inside != null)
                 {
-                    if (bad == false)
+                    if (inside == false)
                     {
                         isInside = false;
                     }
@@ -302,10 +302,10 @@ namespace CORE.Library.Geometries
             List<Vertex> wipTemp = coords.ToList();
             if (ShiftValue != 0)
             {
-                int a = Math.Abs(ShiftValue);
+                int steps = Math.Abs(ShiftValue);
                 // Division gives the sign, +1 or -1; ShiftValue is non-zero inside this block.
-                int b = ShiftValue / a; // this makes direction correct and value 1 or -1
-                ShiftValue = (a % coords.Count) * b;
+                int sign = ShiftValue / steps; // this makes direction correct and value 1 or -1
+                ShiftValue = (steps % coords.Count) * sign;
                 if (ShiftValue > 0) // to the Right
                 {
                     List<Vertex> temp = wipTemp.GetRange(0, ShiftValue);
