@@ -134,12 +134,12 @@ namespace CORE.Library.Geometries
 				Spline s = (Spline)geometry;
 				if (s.InternalPoints.Count != this.InternalPoints.Count)
 					return false;
-				for (int i = s.InternalPoints.Count, cnt = 0; cnt < i; cnt++)
+				for (int cnt = s.InternalPoints.Count, i = 0; i < cnt; i++)
 				{
-					if (!this.InternalPoints[cnt].Equals(s.InternalPoints[cnt], tolerance))
+					if (!this.InternalPoints[i].Equals(s.InternalPoints[i], tolerance))
 						return false;
 					// Points are compared with tolerance, but weights are compared exactly.
-					if (this.Weights[cnt] != s.Weights[cnt])
+					if (this.Weights[i] != s.Weights[i])
 						return false;
 				}
 				return true;
