@@ -320,13 +320,13 @@ namespace CORE.Library.Geometries
         {
             // http://stackoverflow.com/questions/2792443/finding-the-centroid-of-a-polygon
             Vertex centroid = new Vertex(0,0,0);
-            int v = vertices.Count;
+            int count = vertices.Count;
             double area = 0;
             double x1 = 0, y1 = 0, x2, y2, subArea;
             int i = 0;
             // Stops one short so that i is Count - 1 afterwards. The closing edge from the last
             // point back to the first is added below. An empty list throws on that index.
-            for (i = 0; i < v - 1; i++)
+            for (i = 0; i < count - 1; i++)
             {
                 x1 = vertices[i].X;
                 y1 = vertices[i].Y;
