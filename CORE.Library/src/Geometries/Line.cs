@@ -44,7 +44,7 @@ namespace CORE.Library.Geometries
         {
             get
             {
-                return (Vector)(End - Start);
+                return End - Start;
             }
         }
 
@@ -65,9 +65,7 @@ namespace CORE.Library.Geometries
             if (normalized == false) { param = NormalizeParam(param); }
 
             Vector aux = Start.VectorTo(End) * param;
-            Vertex pt = new Vertex(aux.X, aux.Y, aux.Z) + Start;
-
-            return pt;
+            return new Vertex(aux.X, aux.Y, aux.Z) + Start;
         }
 
         /// <summary>
@@ -222,12 +220,12 @@ namespace CORE.Library.Geometries
                         ClosestPointData d2 = line.ClosestPoint(intersection);
                         if (d2.IsInDomain && d2.Distance <= tolerance)
                         {
-                            return (Vector)intersection;
+                            return intersection;
                         }
                     }
                     else
                     {
-                        return (Vector)intersection;
+                        return intersection;
                     }
                 }
             }
@@ -235,20 +233,20 @@ namespace CORE.Library.Geometries
             return null;
         }
 
-        public bool Intersection(Line line, double tolerance,out double pointA, out double pointB, bool strict)
+        public bool Intersection(Line line, double tolerance,out double parameterA, out double parameterB, bool strict)
         {
             // Both stay -1 when false is returned.
-            pointA = pointB = -1;
+            parameterA = parameterB = -1;
             Vector intersection = Intersection(line, tolerance, strict);
             if (intersection == null) { return false; }
 
             Vertex tempIntersection = intersection.ToVertex();
 
             ClosestPointData lineAData = ClosestPoint(tempIntersection);
-            pointA = lineAData.Parameter;
+            parameterA = lineAData.Parameter;
 
             ClosestPointData lineBData = line.ClosestPoint(tempIntersection);
-            pointB = lineBData.Parameter;
+            parameterB = lineBData.Parameter;
 
             return true;
         }
@@ -278,7 +276,7 @@ namespace CORE.Library.Geometries
                     ((line.Start.IsLeftOfLine(this)) < 0.0 && (line.End.IsLeftOfLine(this)) > 0.0)
                     )
                 {
-                    return (Vertex)Intersection(line, tolerance);
+                    return Intersection(line, tolerance);
                 }
             }
 
@@ -339,7 +337,7 @@ namespace CORE.Library.Geometries
             double magnitude2 = dir2.Magnitude;
 
             //get the angle between two lines
-            double angle1 = (double)dir1.AngleTo(dir2, false).Value;
+            double angle1 = dir1.AngleTo(dir2, false).Value;
 
             //if the two lines is angled at either 0 or 180 degrees
             if (angle1 == 0 || angle1 == 180)
@@ -365,7 +363,7 @@ namespace CORE.Library.Geometries
             }
 
             Vector sidev1 = new Vector(L1.Start.X - L2.Start.X, L1.Start.Y - L2.Start.Y, L1.Start.Z - L2.Start.Z);
-            double angle2 = (double)dir1.AngleTo(sidev1, false).Value;
+            double angle2 = dir1.AngleTo(sidev1, false).Value;
             double magnitude3 = sidev1.Magnitude;
 
             //get the vector between the end point of the first line and the start point of the second line
@@ -385,7 +383,7 @@ namespace CORE.Library.Geometries
 
             //get the vector between the first point of the first line and the end point of the second line
             Vector sidev3 = new Vector(L1.Start.X - L2.End.X, L1.Start.Y - L2.End.Y, L1.Start.Z - L2.End.Z);
-            double angle3 = (double)dir1.AngleTo(sidev3, false).Value;
+            double angle3 = dir1.AngleTo(sidev3, false).Value;
             double magnitude5 = sidev3.Magnitude;
 
             //get the vector between the end point of the first line and the end point of the second line
@@ -431,7 +429,7 @@ namespace CORE.Library.Geometries
         /// <param name="data"></param>
         /// <returns></returns>
         [Obsolete("Either use bool TryParse(string data, out Line vector) or the Line constructor taking a string if you are really sure of your string")]
-        public new static Line TryParse(string data)
+        public static Line TryParse(string data)
         {
             string[] dataValues = data.Split('/');
             if (dataValues.Length == 2)
