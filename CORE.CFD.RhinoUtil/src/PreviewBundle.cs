@@ -61,35 +61,33 @@ namespace CORE.CFD.RhinoUtil
             System.Guid id = System.Guid.NewGuid();
 
             // Null geometry is ignored and leaves the bounding box unchanged.
-            var g = obj;
-            if (g != null)
+            if (obj != null)
             {
                 if (!BaseObjects.ContainsKey(id))
                 {
-                    BaseObjects.Add(id, g);
+                    BaseObjects.Add(id, obj);
                 }
                 else 
                 {
-                    BaseObjects[id] = g;
+                    BaseObjects[id] = obj;
                 }
 
-                this.BoundingBox = BoundingBox.Union(BoundingBox, g.GetBoundingBox(false));
+                this.BoundingBox = BoundingBox.Union(BoundingBox, obj.GetBoundingBox(false));
             }
         }
         public void Add(Text3d text, Color colour)
         {
             System.Guid id = System.Guid.NewGuid();
 
-            Text3d g = text;
-            if (g != null)
+            if (text != null)
             {
                 if (!TextObjects.ContainsKey(id))
                 {
-                    TextObjects.Add(id, g);
+                    TextObjects.Add(id, text);
                 }
                 else 
                 {
-                    TextObjects[id] = g;
+                    TextObjects[id] = text;
                 }
 
                 // Colour is kept in a separate map under the same Guid; DrawTextObjects falls back
@@ -103,7 +101,7 @@ namespace CORE.CFD.RhinoUtil
                     TextColours[id] = colour;
                 }
 
-                this.BoundingBox = BoundingBox.Union(BoundingBox, g.BoundingBox);
+                this.BoundingBox = BoundingBox.Union(BoundingBox, text.BoundingBox);
             }
         }
 
@@ -185,10 +183,7 @@ namespace CORE.CFD.RhinoUtil
                 {
                     col = TextColours[id];
                 }
-                Rhino.Display.RhinoViewport port = e.Display.Viewport;
-                {
-                    e.Display.Draw3dText(text, col);
-                }
+                e.Display.Draw3dText(text, col);
             }
         }
 
