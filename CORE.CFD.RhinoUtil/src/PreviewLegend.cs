@@ -247,7 +247,7 @@ namespace CORE.CFD.RhinoUtil
                 double yP;
 
                 // Lawson LDDC comfort labels are the fallback when no criterion name matches.
-                List<string> labelLabels = labelLawsonLDDC;
+                List<string> labels = labelLawsonLDDC;
 
                 // Criteria
                 string mainTitle = variable;
@@ -255,47 +255,47 @@ namespace CORE.CFD.RhinoUtil
                 if (variable.Contains("LAWSON_LDDC_comfort"))
                 {
                     mainTitle = "Lawson LDDC Comfort Criteria";
-                    labelLabels = labelLawsonLDDC;
+                    labels = labelLawsonLDDC;
                 }
                 else if (variable.Contains("LAWSON_LDDC_Distress") || variable.Contains("Lawson_LDDC_Distress"))
                 {
                     mainTitle = "Lawson LDDC Distress and Safety Criteria";
-                    labelLabels = labelLawsonLDDCDistress;
+                    labels = labelLawsonLDDCDistress;
                 }
                 else if (variable.Contains("LAWSON_2001_criterion"))
                 {
                     mainTitle = "Lawson 2001 Comfort Criteria";
-                    labelLabels = labelLawson2001;
+                    labels = labelLawson2001;
                 }
                 else if (variable.Contains("Lawson_criterion"))
                 {
                     mainTitle = "Lawson Comfort Criteria";
-                    labelLabels = labelLawson;
+                    labels = labelLawson;
                 }
                 else if (variable.Contains("LAWSON_LDDC_criterion"))
                 {
                     mainTitle = "London LDDC Comfort Criteria";
-                    labelLabels = labelLondonLDDC;
+                    labels = labelLondonLDDC;
                 }
                 else if (variable.Contains("London_LDDC"))
                 {
                     mainTitle = "London LDDC Comfort Criteria";
-                    labelLabels = labelLondonLDDC;
+                    labels = labelLondonLDDC;
                 }
                 else if (variable.Contains("Davenport_criterion"))
                 {
                     mainTitle = "Davenport Comfort Criteria";
-                    labelLabels = labelDavenport;
+                    labels = labelDavenport;
                 }
                 else if (variable.Contains("NEN8100_COMFORT_criterion"))
                 {
                     mainTitle = "NEN 8100 Comfort Criteria";
-                    labelLabels = labelNEN8100Comfort;
+                    labels = labelNEN8100Comfort;
                 }
                 else if (variable.Contains("NEN8100_DANGER_criterion"))
                 {
                     mainTitle = "NEN 8100 Danger Criteria";
-                    labelLabels = labelNEN8100Danger;
+                    labels = labelNEN8100Danger;
                 }
 
 
@@ -304,7 +304,7 @@ namespace CORE.CFD.RhinoUtil
                 // Steps (colours are discrete)
                 for (int i = 0; i < maxValue + 1; i++)
                 {
-                    label = labelLabels[i];
+                    label = labels[i];
                     yP = (double)i / (double)maxValue * height + yM;
 
                     PointF v = new PointF((float)(xM + width), (float)yP);
