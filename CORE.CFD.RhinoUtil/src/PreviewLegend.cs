@@ -166,17 +166,17 @@ namespace CORE.CFD.RhinoUtil
 
                     xP = (double)i / (double)labelFrequency * width + xM;
 
-                    PointF v = new PointF((float)xP, (float)(yM + height));
-                    PointF v_ = new PointF((float)xP, (float)(yM + height + 0.3f * textSize));
+                    PointF tickStart = new PointF((float)xP, (float)(yM + height));
+                    PointF tickEnd = new PointF((float)xP, (float)(yM + height + 0.3f * textSize));
 
                     if (i % valFrequency == 0)
                     {                    
                         Point2d p2d = new Point2d(xP, (yM + height + 1.25 * textSize));
                         d.Draw2dText(s, col, p2d, true, textSize);                        
-                        v_ = new PointF((float)xP, (float)(yM + height + 0.6f * textSize));
+                        tickEnd = new PointF((float)xP, (float)(yM + height + 0.6f * textSize));
                     }                    
 
-                    d.Draw2dLine(v, v_, col, 1f);
+                    d.Draw2dLine(tickStart, tickEnd, col, 1f);
                 }
 
                 string varName = variable;
@@ -307,15 +307,15 @@ namespace CORE.CFD.RhinoUtil
                     label = labels[i];
                     yP = (double)i / (double)maxValue * height + yM;
 
-                    PointF v = new PointF((float)(xM + width), (float)yP);
-                    PointF v_ = new PointF(xM + 1.25f * width, (float)yP);
+                    PointF tickStart = new PointF((float)(xM + width), (float)yP);
+                    PointF tickEnd = new PointF(xM + 1.25f * width, (float)yP);
 
                     // Labels are offset half a text height upwards so they are centred on their
                     // tick.
                     Point2d p2d = new Point2d((xM + 1.5f * width), (float)yP - 0.5 * textSize);
                     d.Draw2dText(label, col, p2d, false, textSize);
 
-                    d.Draw2dLine(v, v_, col, 1f);
+                    d.Draw2dLine(tickStart, tickEnd, col, 1f);
                 }
 
                 // Mesh type
