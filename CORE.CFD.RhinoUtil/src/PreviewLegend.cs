@@ -217,12 +217,12 @@ namespace CORE.CFD.RhinoUtil
                 int yEdge = y / yFac;
 
                 // default pixels per cell
-                int cellCount = 60;
-                int cellCount_ = 6;
+                int barXFac = 60;
+                int barYFac = 6;
                 // The bar is 1/60 of the width and 1/6 of the height, and it sits one edge margin
                 // from the bottom-left corner. A 1200x900 view gives a 20x150 bar at x=20, y=720.
-                int width = x / cellCount;
-                int height = y / cellCount_;
+                int width = x / barXFac;
+                int height = y / barYFac;
 
                 int fontHeight = y / 50;
 
