@@ -1,8 +1,6 @@
 using Gem = CORE.CFD.Kernel;
 using CFD = CORE.CFD.RhinoUtil;
 
-using Color = CORE.CFD.Kernel.Colour;
-
 using Rhino.Display;
 using Rhino.Geometry;
 
