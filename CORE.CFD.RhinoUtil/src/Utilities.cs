@@ -282,10 +282,10 @@ namespace CORE.CFD.RhinoUtil
                         points.Add(newPt);
                     }
                 }
-                Node2List g3_node2 = new Node2List(points);
+                Node2List nodes = new Node2List(points);
                 var faces = new List<Grasshopper.Kernel.Geometry.Delaunay.Face>();
-                faces = Grasshopper.Kernel.Geometry.Delaunay.Solver.Solve_Faces(g3_node2, delta);
-                Mesh rMesh = Grasshopper.Kernel.Geometry.Delaunay.Solver.Solve_Mesh(g3_node2, delta, ref faces);
+                faces = Grasshopper.Kernel.Geometry.Delaunay.Solver.Solve_Faces(nodes, delta);
+                Mesh rMesh = Grasshopper.Kernel.Geometry.Delaunay.Solver.Solve_Mesh(nodes, delta, ref faces);
                 
                 // The solver's vertices are replaced by the lifted 3D points. This relies on the
                 // solver keeping the input order, so face indices still match.
