@@ -464,10 +464,10 @@ namespace CORE.CFD.RhinoUtil
                 {
                     end = len;
                 }
-                double pt1, pt2;
-                curve.LengthParameter(t, out pt1);
-                curve.LengthParameter(end, out pt2);
-                var sub = curve.Trim(pt1, pt2);
+                double startParam, endParam;
+                curve.LengthParameter(t, out startParam);
+                curve.LengthParameter(end, out endParam);
+                var sub = curve.Trim(startParam, endParam);
                 
                 if (sub != null)
                 {
