@@ -283,8 +283,7 @@ namespace CORE.CFD.RhinoUtil
                     }
                 }
                 Node2List nodes = new Node2List(points);
-                var faces = new List<Grasshopper.Kernel.Geometry.Delaunay.Face>();
-                faces = Grasshopper.Kernel.Geometry.Delaunay.Solver.Solve_Faces(nodes, delta);
+                var faces = Grasshopper.Kernel.Geometry.Delaunay.Solver.Solve_Faces(nodes, delta);
                 Mesh rMesh = Grasshopper.Kernel.Geometry.Delaunay.Solver.Solve_Mesh(nodes, delta, ref faces);
                 
                 // The solver's vertices are replaced by the lifted 3D points. This relies on the
