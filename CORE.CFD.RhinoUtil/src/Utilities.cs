@@ -91,7 +91,7 @@ namespace CORE.CFD.RhinoUtil
                             bool isValid = false;
                             // If every vertex is naked, the part is accepted without the
                             // per-vertex test.
-                            int count = item.GetNakedEdgePointStatus().Where(aa => aa.Equals(true)).Count();
+                            int count = item.GetNakedEdgePointStatus().Where(naked => naked.Equals(true)).Count();
                             if (count>=item.Vertices.Count)
                             {
                                 isValid = true;
