@@ -165,13 +165,13 @@ namespace CORE.CFD.RhinoUtil
                     xP = (double)i / (double)labelFrequency * width + xM;
 
                     PointF tickStart = new PointF((float)xP, (float)(yM + height));
-                    PointF tickEnd = new PointF((float)xP, (float)(yM + height + 0.3f * textSize));
+                    PointF tickEnd = new PointF((float)xP, yM + height + 0.3f * textSize);
 
                     if (i % valFrequency == 0)
                     {                    
                         Point2d p2d = new Point2d(xP, (yM + height + 1.25 * textSize));
                         d.Draw2dText(s, col, p2d, true, textSize);                        
-                        tickEnd = new PointF((float)xP, (float)(yM + height + 0.6f * textSize));
+                        tickEnd = new PointF((float)xP, yM + height + 0.6f * textSize);
                     }                    
 
                     d.Draw2dLine(tickStart, tickEnd, col, 1f);
