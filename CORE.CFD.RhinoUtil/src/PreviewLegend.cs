@@ -1,8 +1,6 @@
 using Gem = CORE.CFD.Kernel;
 using CFD = CORE.CFD.RhinoUtil;
 
-using Color = CORE.CFD.Kernel.Colour;
-
 using Rhino.Display;
 using Rhino.Geometry;
 
@@ -166,17 +164,17 @@ namespace CORE.CFD.RhinoUtil
 
                     xP = (double)i / (double)labelFrequency * width + xM;
 
-                    PointF v = new PointF((float)xP, (float)(yM + height));
-                    PointF v_ = new PointF((float)xP, (float)(yM + height + 0.3f * textSize));
+                    PointF tickStart = new PointF((float)xP, (float)(yM + height));
+                    PointF tickEnd = new PointF((float)xP, yM + height + 0.3f * textSize);
 
                     if (i % valFrequency == 0)
                     {                    
                         Point2d p2d = new Point2d(xP, (yM + height + 1.25 * textSize));
                         d.Draw2dText(s, col, p2d, true, textSize);                        
-                        v_ = new PointF((float)xP, (float)(yM + height + 0.6f * textSize));
+                        tickEnd = new PointF((float)xP, yM + height + 0.6f * textSize);
                     }                    
 
-                    d.Draw2dLine(v, v_, col, 1f);
+                    d.Draw2dLine(tickStart, tickEnd, col, 1f);
                 }
 
                 string varName = variable;
@@ -217,12 +215,12 @@ namespace CORE.CFD.RhinoUtil
                 int yEdge = y / yFac;
 
                 // default pixels per cell
-                int cellCount = 60;
-                int cellCount_ = 6;
+                int barXFac = 60;
+                int barYFac = 6;
                 // The bar is 1/60 of the width and 1/6 of the height, and it sits one edge margin
                 // from the bottom-left corner. A 1200x900 view gives a 20x150 bar at x=20, y=720.
-                int width = x / cellCount;
-                int height = y / cellCount_;
+                int width = x / barXFac;
+                int height = y / barYFac;
 
                 int fontHeight = y / 50;
 
@@ -247,7 +245,7 @@ namespace CORE.CFD.RhinoUtil
                 double yP;
 
                 // Lawson LDDC comfort labels are the fallback when no criterion name matches.
-                List<string> labelLabels = labelLawsonLDDC;
+                List<string> labels = labelLawsonLDDC;
 
                 // Criteria
                 string mainTitle = variable;
@@ -255,47 +253,47 @@ namespace CORE.CFD.RhinoUtil
                 if (variable.Contains("LAWSON_LDDC_comfort"))
                 {
                     mainTitle = "Lawson LDDC Comfort Criteria";
-                    labelLabels = labelLawsonLDDC;
+                    labels = labelLawsonLDDC;
                 }
                 else if (variable.Contains("LAWSON_LDDC_Distress") || variable.Contains("Lawson_LDDC_Distress"))
                 {
                     mainTitle = "Lawson LDDC Distress and Safety Criteria";
-                    labelLabels = labelLawsonLDDCDistress;
+                    labels = labelLawsonLDDCDistress;
                 }
                 else if (variable.Contains("LAWSON_2001_criterion"))
                 {
                     mainTitle = "Lawson 2001 Comfort Criteria";
-                    labelLabels = labelLawson2001;
+                    labels = labelLawson2001;
                 }
                 else if (variable.Contains("Lawson_criterion"))
                 {
                     mainTitle = "Lawson Comfort Criteria";
-                    labelLabels = labelLawson;
+                    labels = labelLawson;
                 }
                 else if (variable.Contains("LAWSON_LDDC_criterion"))
                 {
                     mainTitle = "London LDDC Comfort Criteria";
-                    labelLabels = labelLondonLDDC;
+                    labels = labelLondonLDDC;
                 }
                 else if (variable.Contains("London_LDDC"))
                 {
                     mainTitle = "London LDDC Comfort Criteria";
-                    labelLabels = labelLondonLDDC;
+                    labels = labelLondonLDDC;
                 }
                 else if (variable.Contains("Davenport_criterion"))
                 {
                     mainTitle = "Davenport Comfort Criteria";
-                    labelLabels = labelDavenport;
+                    labels = labelDavenport;
                 }
                 else if (variable.Contains("NEN8100_COMFORT_criterion"))
                 {
                     mainTitle = "NEN 8100 Comfort Criteria";
-                    labelLabels = labelNEN8100Comfort;
+                    labels = labelNEN8100Comfort;
                 }
                 else if (variable.Contains("NEN8100_DANGER_criterion"))
                 {
                     mainTitle = "NEN 8100 Danger Criteria";
-                    labelLabels = labelNEN8100Danger;
+                    labels = labelNEN8100Danger;
                 }
 
 
@@ -304,18 +302,18 @@ namespace CORE.CFD.RhinoUtil
                 // Steps (colours are discrete)
                 for (int i = 0; i < maxValue + 1; i++)
                 {
-                    label = labelLabels[i];
+                    label = labels[i];
                     yP = (double)i / (double)maxValue * height + yM;
 
-                    PointF v = new PointF((float)(xM + width), (float)yP);
-                    PointF v_ = new PointF(xM + 1.25f * width, (float)yP);
+                    PointF tickStart = new PointF((float)(xM + width), (float)yP);
+                    PointF tickEnd = new PointF(xM + 1.25f * width, (float)yP);
 
                     // Labels are offset half a text height upwards so they are centred on their
                     // tick.
                     Point2d p2d = new Point2d((xM + 1.5f * width), (float)yP - 0.5 * textSize);
                     d.Draw2dText(label, col, p2d, false, textSize);
 
-                    d.Draw2dLine(v, v_, col, 1f);
+                    d.Draw2dLine(tickStart, tickEnd, col, 1f);
                 }
 
                 // Mesh type

@@ -91,7 +91,7 @@ namespace CORE.CFD.RhinoUtil
                             bool isValid = false;
                             // If every vertex is naked, the part is accepted without the
                             // per-vertex test.
-                            int count = item.GetNakedEdgePointStatus().Where(aa => aa.Equals(true)).Count();
+                            int count = item.GetNakedEdgePointStatus().Where(naked => naked.Equals(true)).Count();
                             if (count>=item.Vertices.Count)
                             {
                                 isValid = true;
@@ -282,10 +282,9 @@ namespace CORE.CFD.RhinoUtil
                         points.Add(newPt);
                     }
                 }
-                Node2List g3_node2 = new Node2List(points);
-                var faces = new List<Grasshopper.Kernel.Geometry.Delaunay.Face>();
-                faces = Grasshopper.Kernel.Geometry.Delaunay.Solver.Solve_Faces(g3_node2, delta);
-                Mesh rMesh = Grasshopper.Kernel.Geometry.Delaunay.Solver.Solve_Mesh(g3_node2, delta, ref faces);
+                Node2List nodes = new Node2List(points);
+                var faces = Grasshopper.Kernel.Geometry.Delaunay.Solver.Solve_Faces(nodes, delta);
+                Mesh rMesh = Grasshopper.Kernel.Geometry.Delaunay.Solver.Solve_Mesh(nodes, delta, ref faces);
                 
                 // The solver's vertices are replaced by the lifted 3D points. This relies on the
                 // solver keeping the input order, so face indices still match.
@@ -464,10 +463,10 @@ namespace CORE.CFD.RhinoUtil
                 {
                     end = len;
                 }
-                double pt1, pt2;
-                curve.LengthParameter(t, out pt1);
-                curve.LengthParameter(end, out pt2);
-                var sub = curve.Trim(pt1, pt2);
+                double startParam, endParam;
+                curve.LengthParameter(t, out startParam);
+                curve.LengthParameter(end, out endParam);
+                var sub = curve.Trim(startParam, endParam);
                 
                 if (sub != null)
                 {
